@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>Base of the tests: the engine stand-in is one world, emptied before and after each test.</summary>
+public abstract class GameTest : IDisposable
+{
+	protected GameTest () => Engine.Reset ();
+
+	public void Dispose () => Engine.Reset ();
+
+	/// <summary>An object under parent (or a root), with a tag and components, active unless said.</summary>
+	protected static GameObject Make (string name, GameObject parent = null, string tag = null, bool active = true)
+	{
+		GameObject g = new GameObject (name);
+		g.transform.SetParent (parent?.transform);
+		if (tag != null)
+			g.tag = tag;
+		g.SetActive (active);
+		return g;
+	}
+
+	/// <summary>Builds the main menu scene as the start does.</summary>
+	protected static void StartGame ()
+	{
+		FirstScene.Register ();
+		Engine.Build (FirstScene.Build);
+		Engine.Frame ();
+	}
+
+	protected static void NoScriptFailed () => Assert.Empty (Engine.Exceptions);
+}
