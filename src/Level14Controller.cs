@@ -357,7 +357,7 @@ public class Level14Controller : MonoBehaviour
 		
 		if(id % 2 == 0)
 		{	
-			if(Decorations14.Level14Deco[temp])
+			if(Decorations17.Level17Deco[temp])
 			{
 				MainCharacter.gameObject.transform.Find("Dress").gameObject.transform.GetComponent<Image>().sprite = AssetBundleManager.LoadRequiredImage(AssetBundleData14.DressImage[id]);
 				SoundManager.Instance.PlayGirlRandomSounds();
@@ -366,7 +366,7 @@ public class Level14Controller : MonoBehaviour
 			}
 			else
 			{
-				GameObject.Find("Decorations").GetComponent<Decorations14>().ShowVideoAds(temp);
+				GameObject.Find("Decorations").GetComponent<Decorations17>().ShowVideoAds(temp);
 			}
 		}
 		else
@@ -387,7 +387,7 @@ public class Level14Controller : MonoBehaviour
 			temp = id + 6;
 		if(id % 2 == 0)
 		{
-			if(Decorations14.Level14Deco[temp])
+			if(Decorations17.Level17Deco[temp])
 			{
 				MainCharacter.gameObject.transform.Find("Hairs").gameObject.transform.GetComponent<Image>().sprite = AssetBundleManager.LoadRequiredImage(AssetBundleData14.HairImage[id]);
 				SoundManager.Instance.PlayGirlRandomSounds();
@@ -396,7 +396,7 @@ public class Level14Controller : MonoBehaviour
 			}
 			else
 			{
-				GameObject.Find("Decorations").GetComponent<Decorations14>().ShowVideoAds(temp);
+				GameObject.Find("Decorations").GetComponent<Decorations17>().ShowVideoAds(temp);
 			}
 		}
 		else
@@ -417,7 +417,7 @@ public class Level14Controller : MonoBehaviour
 			temp = id + 14;
 		if(id % 2 == 0)
 		{
-			if(Decorations14.Level14Deco[temp])
+			if(Decorations17.Level17Deco[temp])
 			{
 				// The accessory layer is hidden by ResetAllItemsAtStart. It has to be switched on
 				// before its sprite can show.
@@ -429,7 +429,7 @@ public class Level14Controller : MonoBehaviour
 			}	
 			else
 			{
-				GameObject.Find("Decorations").GetComponent<Decorations14>().ShowVideoAds(temp);
+				GameObject.Find("Decorations").GetComponent<Decorations17>().ShowVideoAds(temp);
 			}
 		}
 		else
@@ -451,7 +451,7 @@ public class Level14Controller : MonoBehaviour
 			temp = id + 22;
 		if(id % 2 == 0)
 		{
-			if(Decorations14.Level14Deco[temp])
+			if(Decorations17.Level17Deco[temp])
 			{
 				MainCharacter.gameObject.transform.Find("Necklace").gameObject.SetActive(true);
 			    MainCharacter.gameObject.transform.Find("Necklace").gameObject.transform.GetComponent<Image>().sprite = AssetBundleManager.LoadRequiredImage(AssetBundleData14.NecklaceImage[id]);
@@ -461,7 +461,7 @@ public class Level14Controller : MonoBehaviour
 			}
 			else
 			{
-				GameObject.Find("Decorations").GetComponent<Decorations14>().ShowVideoAds(temp);
+				GameObject.Find("Decorations").GetComponent<Decorations17>().ShowVideoAds(temp);
 			}
 		}
 		else
@@ -483,7 +483,7 @@ public class Level14Controller : MonoBehaviour
 			temp = id + 30;
 		if(id % 2 == 0)
 		{	
-			if(Decorations14.Level14Deco[temp])
+			if(Decorations17.Level17Deco[temp])
 			{
 				MainCharacter.gameObject.transform.Find("Bracelet").gameObject.SetActive(true);
 				MainCharacter.gameObject.transform.Find("Bracelet").gameObject.transform.GetComponent<Image>().sprite = AssetBundleManager.LoadRequiredImage(AssetBundleData14.BraceletImage[id]);
@@ -492,7 +492,7 @@ public class Level14Controller : MonoBehaviour
 				StartCoroutine(ShowPopUpParticles());
 			}
 			else
-				GameObject.Find("Decorations").GetComponent<Decorations14>().ShowVideoAds(temp);
+				GameObject.Find("Decorations").GetComponent<Decorations17>().ShowVideoAds(temp);
 		}
 		else
 		{
@@ -513,7 +513,7 @@ public class Level14Controller : MonoBehaviour
 			temp = id + 38;
 		if(id % 2 == 0)
 		{	
-			if(Decorations14.Level14Deco[temp])
+			if(Decorations17.Level17Deco[temp])
 			{
 				MainCharacter.gameObject.transform.Find("HandBag").gameObject.SetActive(true);
 				MainCharacter.gameObject.transform.Find("HandBag").gameObject.transform.GetComponent<Image>().sprite = AssetBundleManager.LoadRequiredImage(AssetBundleData14.HandbagImage[id]);
@@ -523,7 +523,7 @@ public class Level14Controller : MonoBehaviour
 			}
 			else
 			{
-				GameObject.Find("Decorations").GetComponent<Decorations14>().ShowVideoAds(temp);
+				GameObject.Find("Decorations").GetComponent<Decorations17>().ShowVideoAds(temp);
 			}
 		}
 		else
@@ -545,14 +545,14 @@ public class Level14Controller : MonoBehaviour
 			temp = id + 46;
 		if(id % 2 == 0)
 		{	
-			if(Decorations14.Level14Deco[temp])
+			if(Decorations17.Level17Deco[temp])
 			{
 				MainCharacter.gameObject.transform.Find("Shoes").gameObject.transform.GetComponent<Image>().sprite = AssetBundleManager.LoadRequiredImage(AssetBundleData14.ShoesImage[id]);
 				SoundManager.Instance.PlayGirlRandomSounds();
 				StartCoroutine(ShowPopUpParticles());
 			}
 			else
-				GameObject.Find("Decorations").GetComponent<Decorations14>().ShowVideoAds(temp);
+				GameObject.Find("Decorations").GetComponent<Decorations17>().ShowVideoAds(temp);
 		}
 		else
 		{

@@ -1,0 +1,6 @@
+/// <summary>
+/// Level 15's main tutorial hands (see TutorialHands).
+/// </summary>
+public class TutorialManagerMain15 : TutorialHands<TutorialManagerMain15>
+{
+}
