@@ -22,7 +22,7 @@ public static class FirstScene
 
 	static AudioClip Clip (string name) => new AudioClip { name = name };
 
-	/// <summary>The main menu: camera, managers, the menu and its popups, the store's IAPHandler.</summary>
+	/// <summary>The main menu: camera, managers, the menu, its popups and store, the IAPHandler.</summary>
 	public static void Build ()
 	{
 		GameObject camera = Make ("Main Camera");
@@ -49,6 +49,12 @@ public static class FirstScene
 		controller.LoadingScreen = Make ("LoadingScreen", menu.transform, false);
 		controller.ResetPopup = Make ("ResetPopup", menu.transform, false);
 		controller.storePopup = Make ("StorePopup", menu.transform, false);
-		Make ("RatePopup", menu.transform, false).AddComponent<RatePopup> ();
+		for (int i = 1; i <= 5; i++)
+			Make ("IAP" + i, controller.storePopup.transform).AddComponent<UnityEngine.UI.Image> ();
+		controller.storePopup.AddComponent<StoreController> ().FullVersionImage = new[] { new Sprite { name = "FullVersion" }, new Sprite { name = "FullVersionWithPro" } };
+
+		GameObject iap = Make ("IAPHandler");
+		iap.AddComponent<StoreHandler> ();
+		iap.AddComponent<PurchaseHandler> ();
 	}
 }
