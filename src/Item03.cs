@@ -131,8 +131,6 @@ public class Item03 : MonoBehaviour, IDropHandler {
 		}
 
 		DragsHandlerBase.LevelCanvas ("Level3").renderMode = RenderMode.ScreenSpaceCamera;
-		Debug.Log ("Dragging Image is: " + item.tag);
-		Debug.Log ("Dropped Place is: " + transform.tag);
 	}
 
 	void Reach (string targetTag, string reachedKey)

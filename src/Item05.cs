@@ -59,7 +59,5 @@ public class Item05 : MonoBehaviour, IDropHandler {
 		}
 
 		DragsHandlerBase.LevelCanvas ("Level5").renderMode = RenderMode.ScreenSpaceCamera;
-		Debug.Log ("Dragging Image is: " + item.tag);
-		Debug.Log ("Dropped Place is: " + transform.tag);
 	}
 }

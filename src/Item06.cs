@@ -99,7 +99,5 @@ public class Item06 : MonoBehaviour, IDropHandler {
 		}
 
 		DragsHandlerBase.LevelCanvas ("Level6").renderMode = RenderMode.ScreenSpaceCamera;
-		Debug.Log ("Dragging Image is: " + item.tag);
-		Debug.Log ("Dropped Place is: " + transform.tag);
 	}
 }
