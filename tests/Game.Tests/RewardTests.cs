@@ -153,6 +153,102 @@ public class RewardTests : GameTest
 		Assert.Equal (key == null ? new string[0] : new[] { key }, UnlockedTools ());
 	}
 
+	// ---------------------------------------------------------------- pro-tool store
+
+	/// <summary>The pro-tool popup (the AppLovin listener its OnEnable names) and the store's IAPHandler.</summary>
+	static ProToolStore Store (int level, string proTool = "")
+	{
+		Managers ();
+		PlayerPrefs.SetInt (SharedPreferences.CurrentLevelNo, level);
+		PlayerPrefs.SetString (SharedPreferences.ProTool, proTool);
+		ProToolStore store = null;
+		Engine.Build (() => {
+			GameObject iap = Make ("IAPHandler");
+			iap.AddComponent<StoreHandler> ();
+			iap.AddComponent<PurchaseHandler> ();
+			GameObject popup = Make ("ApplovinRewarded");
+			Make ("IAP2", popup).AddComponent<Image> ();
+			store = popup.AddComponent<ProToolStore> ();
+			store.FullVersionImage = new[] { new Sprite { name = "FullVersion" }, new Sprite { name = "ProVersion" } };
+			store.noVideoPopup = Make ("NoVideoPopup", active: false);
+		});
+		return store;
+	}
+
+	[Fact]
+	public void ProToolStoreReadiesTheAdsAndAFinishedVideoUnlocksTheLevelsTool ()
+	{
+		ProToolStore store = Store (4);
+		Assert.Equal (new[] { GameData.Instance.kUnityAdID }, Advertisement.Initialized);
+		Assert.Equal (GameData.Instance.kAppLovinID, AppLovin.SdkKey);
+		Assert.Equal ("FullVersion", store.transform.Find ("IAP2").GetComponent<Image> ().sprite.name);
+
+		Advertisement.MakeReady (ShowResult.Finished);
+		store.ShowVideoAds ();
+		Assert.Equal (new[] { "rewardedVideo" }, Advertisement.Shown);
+		Assert.Equal (new[] { SharedPreferences.isProTool04Unlocked }, UnlockedTools ());
+		Assert.False (store.gameObject.activeSelf);
+		Assert.Equal (1, PlayerPrefs.GetInt ("ProToolAdCounter"));
+		NoScriptFailed ();
+	}
+
+	[Fact]
+	public void ProToolStoreBuysAllToolsAndTheFullVersionWhichStayUnpaidUnlessTheStoreTakesPayment ()
+	{
+		ProToolStore store = Store (4);
+		store.BuyIAP (1);
+		store.BuyIAP (2);
+		store.BuyIAP (3);
+		Assert.Equal (new[] { "ALL_TOOLS", "FULL_VERSION" }, AppStore.Requested);
+		Assert.NotEqual ("true", PlayerPrefs.GetString (SharedPreferences.isAllProToolsPurchased));
+		Assert.NotEqual ("true", PlayerPrefs.GetString (SharedPreferences.isFullVersionPurchased));
+
+		AppStore.SetPaid ("ALL_TOOLS");
+		store.BuyIAP (1);
+		Assert.Equal ("true", PlayerPrefs.GetString (SharedPreferences.isAllProToolsPurchased));
+		Assert.NotEqual ("true", PlayerPrefs.GetString (SharedPreferences.isFullVersionPurchased));
+		NoScriptFailed ();
+	}
+
+	[Theory]
+	[InlineData (1, "", "isProTool01Unlocked")]
+	[InlineData (10, "", "isProTool10Unlocked")]
+	[InlineData (12, "item1", "isProTool12AUnlocked")]
+	[InlineData (13, "item2", "isProTool13BUnlocked")]
+	[InlineData (15, "item1", "isProTool15AUnlocked")]
+	[InlineData (17, "item2", "isProTool17BUnlocked")]
+	[InlineData (14, "", null)]
+	[InlineData (11, "item1", null)]
+	public void TheStoresRewardUnlocksByLevelAndForLevels12To17ByTheChosenTool (int level, string proTool, string key)
+	{
+		Store (level, proTool).RewardLockedItem ();
+		Assert.Equal (key == null ? new string[0] : new[] { key }, UnlockedTools ());
+	}
+
+	[Theory]
+	[InlineData ("none", false, true)]
+	[InlineData ("skipped", false, false)]
+	[InlineData ("admob", true, false)]
+	[InlineData ("applovin", true, false)]
+	public void TheStoreRewardsOnlyAShownOrApprovedAdAndSaysWhenNoneIsReady (string ad, bool unlocked, bool noVideo)
+	{
+		ProToolStore store = Store (2);
+		if (ad == "applovin") {
+			AppLovin.Send ("REWARDAPPROVEDINFO|1|x");
+		} else {
+			if (ad == "skipped")
+				Advertisement.MakeReady (ShowResult.Skipped);
+			if (ad == "admob")
+				AdmobVNTIS_Interstitial.instance.MakeAvailable ();
+			store.ShowVideoAds ();
+		}
+		Assert.Equal (unlocked, PlayerPrefs.GetString (SharedPreferences.isProTool02Unlocked) == "true");
+		Assert.Equal (noVideo, store.noVideoPopup.activeSelf);
+		Assert.Equal (ad == "admob" ? 1 : 0, AdmobVNTIS_Interstitial.instance.Shows);
+		store.OKButtonPressed ();
+		Assert.False (store.noVideoPopup.activeSelf);
+	}
+
 	// ---------------------------------------------------------------- decorations
 
 	/// <summary>The level's object named Decorations with its ad badges, no-video popup and (where it has one) deco store.</summary>
