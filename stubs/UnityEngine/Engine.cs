@@ -166,6 +166,8 @@ namespace UnityEngine
 					StartCoroutine (target, e, name);
 			} catch (TargetInvocationException ex) {
 				Fail (ex.InnerException);
+			} catch (ArgumentException ex) {
+				Fail (ex);
 			}
 			return true;
 		}
