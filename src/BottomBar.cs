@@ -162,9 +162,8 @@ public class BottomBar : MonoBehaviour {
 			}
 			else
 			{
-				// The ad unlocks ShirtID - 2 (shirt 3 gives 1), which is not the index checked
-				// above, so watching an ad does not open this check.
-				GameObject.Find("Decorations").GetComponent<Decorations04>().ShowVideoAds(ShirtID - 2);
+				// The ad unlocks the same slot checked above, ShirtID + 13.
+				GameObject.Find("Decorations").GetComponent<Decorations04>().ShowVideoAds(ShirtID + 13);
 			}
 		}
 		else
@@ -195,8 +194,8 @@ public class BottomBar : MonoBehaviour {
 			}
 			else
 			{
-				// Unlocks PantID + 2 while the check uses PantID + 17.
-				GameObject.Find("Decorations").GetComponent<Decorations04>().ShowVideoAds(PantID + 2);
+				// Unlocks the slot checked above, PantID + 17.
+				GameObject.Find("Decorations").GetComponent<Decorations04>().ShowVideoAds(PantID + 17);
 			}
 		}
 		else
@@ -228,8 +227,8 @@ public class BottomBar : MonoBehaviour {
 			}
 			else
 			{
-				// Unlocks ShoeID + 6 while the check uses ShoeID + 21.
-				GameObject.Find("Decorations").GetComponent<Decorations04>().ShowVideoAds(ShoeID + 6);
+				// Unlocks the slot checked above, ShoeID + 21.
+				GameObject.Find("Decorations").GetComponent<Decorations04>().ShowVideoAds(ShoeID + 21);
 			}
 		}
 		else
