@@ -22,6 +22,10 @@ public abstract class GameTest : IDisposable
 		return g;
 	}
 
+	/// <summary>An object made as Make does, with a component T, which it returns.</summary>
+	protected static T Make<T> (string name, GameObject parent = null, string tag = null, bool active = true) where T : Component =>
+		Make (name, parent, tag, active).AddComponent<T> ();
+
 	/// <summary>Builds the main menu scene as the start does.</summary>
 	protected static void StartGame ()
 	{

@@ -10,9 +10,6 @@ public class PopupTests : GameTest
 {
 	static readonly PointerEventData Pointer = new PointerEventData ();
 
-	static T Make<T> (string name, GameObject parent = null, string tag = null, bool active = true) where T : Component =>
-		Make (name, parent, tag, active).AddComponent<T> ();
-
 	static GameObject[] Children (GameObject parent, string prefix, int count, bool active = true) =>
 		Enumerable.Range (1, count).Select (i => Make (prefix + i, parent, active: active)).ToArray ();
 
