@@ -414,7 +414,7 @@ public class Level11Controller : MonoBehaviour
 				ShampooParticles[i].SetActive(false);
 			}
 			PlayerPrefs.SetString(SharedPreferences.isShampooCompleted, "true");
-            ShowPopUpParticles();
+            StartCoroutine(ShowPopUpParticles());
 			MainCharacter.gameObject.transform.Find("HairMud").gameObject.SetActive(false);
 		}
 		StopCoroutine(RemoveShampooWithShower());
@@ -476,7 +476,7 @@ public class Level11Controller : MonoBehaviour
 				PlayerPrefs.SetString(SharedPreferences.isFaceSoapReady, "false");
 				Level11Canvas.gameObject.transform.Find("BottomBar").gameObject.transform.Find("1_Shampoo").gameObject.transform.Find("FaceSoap").gameObject.SetActive(false);
 				PlayerPrefs.SetString(SharedPreferences.isFaceSoapCompleted, "true");
-                ShowPopUpParticles();
+                StartCoroutine(ShowPopUpParticles());
 				MainCharacter.gameObject.transform.Find("FaceMud").gameObject.SetActive(false);
 			}
 		}
@@ -495,7 +495,7 @@ public class Level11Controller : MonoBehaviour
 		{
 			yield return new WaitForSeconds(1f);
             PlayerPrefs.SetString(SharedPreferences.isLevel11Item01Completed, "true");
-            StartTargetButtonAnim();
+            StartCoroutine(StartTargetButtonAnim());
         }
 
 		StopCoroutine(CheckIfShampooBarCompleted());
@@ -525,7 +525,7 @@ public class Level11Controller : MonoBehaviour
 				{
 					draggingStreamer[i].SetActive(false);
 				}
-                ShowPopUpParticles();
+                StartCoroutine(ShowPopUpParticles());
 			}
 		}
 		StopCoroutine(ShowStreamParticlesOnFaceWhileDraggingStreamer());
@@ -549,7 +549,7 @@ public class Level11Controller : MonoBehaviour
 				streamIndex = 0;
                 PlayerPrefs.SetString(SharedPreferences.isLevel11Item02Completed, "true");
                 MainCharacter.gameObject.transform.Find("Zits").gameObject.SetActive(false);
-                StartTargetButtonAnim();
+                StartCoroutine(StartTargetButtonAnim());
             }
 		}
 		StopCoroutine(RemoveStreamParticlesWithShower());
@@ -644,7 +644,7 @@ public class Level11Controller : MonoBehaviour
 						// further mask placement.
 						MaskIndex = 11;
 						PlayerPrefs.SetString(SharedPreferences.isMaskApplied, "true");
-						ShowPopUpParticlesOnBottomBar();
+						StartCoroutine(ShowPopUpParticlesOnBottomBar());
 					}
 				}
 			}
@@ -670,7 +670,7 @@ public class Level11Controller : MonoBehaviour
 				PlayerPrefs.SetString(SharedPreferences.isMaskApplied, "false");
 				PlayerPrefs.SetString(SharedPreferences.isLevel11Item04Completed, "true");
 				MainCharacter.gameObject.transform.Find("BlackHeads").gameObject.SetActive(false);
-				ShowPopUpParticlesOnBottomBar();
+				StartCoroutine(ShowPopUpParticlesOnBottomBar());
 			}
 		}
 		StopCoroutine(RemoveMaskWithShower());
