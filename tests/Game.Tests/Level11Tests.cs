@@ -125,13 +125,16 @@ public class Level11Tests : GameTest
 		}
 	}
 
-	/// <summary>Drags tool to the pointer position at, holds it there until done, drops it on target (if any) and lets go.</summary>
+	/// <summary>Drags tool to the pointer position at, holds it there until done (or for seconds), drops it on target (if any) and lets go.</summary>
 	static void Rub (DragsHandlerBase tool, Vector3 at, Func<bool> done, float seconds, IDropHandler target = null)
 	{
 		tool.OnBeginDrag (Pointer);
 		Input.mousePosition = at;
 		tool.OnDrag (Pointer);
-		Until (done, seconds);
+		if (done == null)
+			Engine.Advance (seconds);
+		else
+			Until (done, seconds);
 		target?.OnDrop (Pointer);
 		tool.OnEndDrag (Pointer);
 	}
@@ -197,6 +200,78 @@ public class Level11Tests : GameTest
 		Engine.Advance (0.2f);
 		Assert.True (level.GameOverCanvas.gameObject.activeSelf);
 		Assert.False (canvas.activeSelf);
+		NoScriptFailed ();
+	}
+
+	[Fact]
+	public void ClosingAToolPanelMidStepResetsThatTool ()
+	{
+		StartLevel ();
+		Open (1);
+		Rub (shampooTools [0], Face, () => Pref (SharedPreferences.isShampooReady) == "true", 2f);
+		Engine.Advance (2f); // the foam started on the last frames of the rub is still coming
+		Rub (shampooTools [1], Face, () => level.FaceSoap.GetComponent<Image> ().sprite?.name == "Soap1", 3f);
+		level.HideBottomPanels ();
+		Assert.All (level.ShampooParticles, p => Assert.False (p.activeSelf));
+		Assert.False (faceSoap.activeSelf);
+		Assert.Equal ("false", Pref (SharedPreferences.isShampooReady));
+		Assert.False (canvas.transform.Find ("BottomBar").gameObject.activeSelf);
+		Assert.True (level.MainSidePanel.activeSelf && canvas.transform.Find ("TopBar").gameObject.activeSelf);
+		Open (1);
+		Rub (shampooTools [2], Chin, null, 5f);
+		Assert.True (Part ("HairMud").activeSelf && Part ("FaceMud").activeSelf);
+		Rub (shampooTools [1], Face, () => faceSoap.activeSelf, 1f);
+		Until (() => level.FaceSoap.GetComponent<Image> ().sprite.name == "Soap0", 1f);
+		level.HideBottomPanels ();
+
+		void RestartsFromTheFirst (int n, DragsHandlerBase tool, GameObject[] particles)
+		{
+			Open (n);
+			Rub (tool, Face, () => particles [2].activeSelf, 3f);
+			level.HideBottomPanels ();
+			Assert.All (particles, p => Assert.False (p.activeSelf));
+			Open (n);
+			Rub (tool, Face, () => particles [0].activeSelf, 1f);
+			Assert.False (particles [1].activeSelf);
+			level.HideBottomPanels ();
+		}
+		RestartsFromTheFirst (2, steamTools [0], level.StreamParticles);
+		RestartsFromTheFirst (4, maskTools [0], level.MaskParticles);
+		NoScriptFailed ();
+	}
+
+	[Fact]
+	public void ToolsWorkOnlyOverTheirPartOfTheFace ()
+	{
+		StartLevel ();
+		Open (1);
+		Rub (shampooTools [0], Chin, null, 2f);
+		Assert.All (level.ShampooParticles, p => Assert.False (p.activeSelf));
+		Rub (shampooTools [0], Face, () => Pref (SharedPreferences.isShampooReady) == "true", 2f);
+		Rub (shampooTools [2], Face, null, 5f);
+		Assert.True (Part ("HairMud").activeSelf);
+		Assert.Equal ("true", Pref (SharedPreferences.isShampooReady));
+		NoScriptFailed ();
+	}
+
+	[Fact]
+	public void EachEyeTakesOneCucumberAndBothMustBeRinsed ()
+	{
+		StartLevel ();
+		Open (1);
+		level.HideBottomPanels ();
+		Open (3);
+		Drop (eyesTools [4], slots [0]);
+		Drop (eyesTools [8], slots [0]);
+		Assert.Equal ("Cucumber1", level.Cucumber01.GetComponent<Image> ().sprite.name);
+		Assert.False (level.Cucumber02.GetComponent<Image> ().enabled);
+		Assert.False (eyesTools [8].transform.GetChild (0).gameObject.activeSelf);
+		Rub (eyesTools [0], Chin, null, 4f);
+		Assert.False (Part ("EyeCircleRight").activeSelf);
+		Assert.True (Part ("EyeCircleLeft").activeSelf);
+		Assert.Equal ("false", Pref (SharedPreferences.isLevel11Item03Completed));
+		Drop (eyesTools [8], slots [1]);
+		Assert.Equal ("Cucumber3", level.Cucumber02.GetComponent<Image> ().sprite.name);
 		NoScriptFailed ();
 	}
 }
