@@ -941,8 +941,7 @@ public class Level3Controller : MonoBehaviour {
 	
 	/// <summary>
 	/// Runs from Start, after OnEnable. It wipes every task and trigger key, so progress from an
-	/// earlier session is never resumed. CandleReached is not reset here, unlike the other
-	/// triggers.
+	/// earlier session is never resumed.
 	/// </summary>
 	public void ResetAllItemsAtStart()
 	{
@@ -967,6 +966,7 @@ public class Level3Controller : MonoBehaviour {
 		PlayerPrefs.SetString(SharedPreferences.IcingDeco04Reached, "false");
 		
 		PlayerPrefs.SetString(SharedPreferences.isTopDecoReached, "false");
+		PlayerPrefs.SetString(SharedPreferences.CandleReached, "false");
 		
 		FlavourPopupManager.isFlavourPopupClosed = false;
 		FruitDecoPopupController.isFruitDecoPopup02Closed = false;
