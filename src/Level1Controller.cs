@@ -819,6 +819,7 @@ public class Level1Controller : MonoBehaviour {
 		PlayerPrefs.SetString("Level01Done","false");
 		PlayerPrefs.SetString(SharedPreferences.isBreakFastReady,"false");
 		PlayerPrefs.SetString(SharedPreferences.isDeoFull,"false");
+		PlayerPrefs.SetString(SharedPreferences.isSmellRemoved,"false");
 		GameOverCanvas.gameObject.SetActive(false);
 		isShirtsPanelActive=false;
 		LeftSmellRemoved=false;

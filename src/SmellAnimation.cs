@@ -33,7 +33,7 @@ public class SmellAnimation : MonoBehaviour
         // Deactivating the object also stops the animation coroutine.
         if (gameObject.activeInHierarchy)
         {
-            if (PlayerPrefs.GetString(SharedPreferences.SmellRemoved) == "true" || Level7Controller.isBothSmellsRemoved)
+            if (PlayerPrefs.GetString(SharedPreferences.isSmellRemoved) == "true" || Level7Controller.isBothSmellsRemoved)
             {
                 gameObject.SetActive(false);
             }

@@ -57,7 +57,7 @@ public class PopupTests : GameTest
 		handler.OnEndDrag (Pointer);
 	}
 
-	static readonly string[] BreakFastPieces = { "Corn1", "Corn2", "Corn3", "Milk", "Spoon" };
+	internal static readonly string[] BreakFastPieces = { "Corn1", "Corn2", "Corn3", "Milk", "Spoon" };
 
 	/// <summary>Level 1 as far as its Start and Update reach, with the deodorant and breakfast popups.</summary>
 	static Level1Controller Level1 ()
@@ -84,30 +84,36 @@ public class PopupTests : GameTest
 			level.EmptyDeoImage = new Sprite { name = "EmptyDeo" };
 			level.BreakFastCompletedImage = new Sprite { name = "BreakFastCompleted" };
 
-			GameObject deo = level.DeoPopup = Make ("DeoPopup", canvas, active: false);
-			Make ("Top", deo);
-			DeoDorandPopup popup = deo.AddComponent<DeoDorandPopup> ();
-			popup.LoadingBar = Make<Image> ("LoadingBar", deo).gameObject;
-			popup.Particles = Make ("Particles", deo, active: false);
-			DeoRefillButtonAnim anim = deo.AddComponent<DeoRefillButtonAnim> ();
-			anim.refillBtns = new Sprite[2];
-			anim.refillButton = Make<Image> ("RefillButton", deo);
-			anim.refillButton.gameObject.AddComponent<DeoRefillButton> ();
-
-			GameObject breakFast = level.breakFastPopup = Make ("BreakFastPopup", canvas, active: false);
-			BreakFastController bowl = breakFast.AddComponent<BreakFastController> ();
-			bowl.Bowl = Make ("Bowl", breakFast);
-			Make<ItemBreakFast> ("BowlDrop", breakFast, "breakFastBowl");
-			bowl.DraggingItems = BreakFastPieces.Select (piece => {
-				Make (piece, bowl.Bowl, active: false);
-				GameObject image = Make (piece + "Dragging", Make<DragsHandlerBreakFast> (piece, breakFast).gameObject, piece, false);
-				image.transform.position = new Vector3 (100f, 200f, 0f);
-				return image;
-			}).ToArray ();
+			Level1Popups (level, canvas);
 		});
 		Engine.Advance (4f);
 		level.TutManagerMain.SetActive (false);
 		return level;
+	}
+
+	/// <summary>Level 1's deodorant popup (refill button and its animation) and breakfast popup (bowl, pieces), as the scene holds them.</summary>
+	internal static void Level1Popups (Level1Controller level, GameObject canvas)
+	{
+		GameObject deo = level.DeoPopup = Make ("DeoPopup", canvas, active: false);
+		Make ("Top", deo);
+		DeoDorandPopup popup = deo.AddComponent<DeoDorandPopup> ();
+		popup.LoadingBar = Make<Image> ("LoadingBar", deo).gameObject;
+		popup.Particles = Make ("Particles", deo, active: false);
+		DeoRefillButtonAnim anim = deo.AddComponent<DeoRefillButtonAnim> ();
+		anim.refillBtns = new Sprite[2];
+		anim.refillButton = Make<Image> ("RefillButton", deo);
+		anim.refillButton.gameObject.AddComponent<DeoRefillButton> ();
+
+		GameObject breakFast = level.breakFastPopup = Make ("BreakFastPopup", canvas, active: false);
+		BreakFastController bowl = breakFast.AddComponent<BreakFastController> ();
+		bowl.Bowl = Make ("Bowl", breakFast);
+		Make<ItemBreakFast> ("BowlDrop", breakFast, "breakFastBowl");
+		bowl.DraggingItems = BreakFastPieces.Select (piece => {
+			Make (piece, bowl.Bowl, active: false);
+			GameObject image = Make (piece + "Dragging", Make<DragsHandlerBreakFast> (piece, breakFast).gameObject, piece, false);
+			image.transform.position = new Vector3 (100f, 200f, 0f);
+			return image;
+		}).ToArray ();
 	}
 
 	[Fact]
