@@ -609,6 +609,7 @@ public class Level7Controller : MonoBehaviour
 		MainSidePanelItems [3].GetComponent<Button> ().enabled = true;
 		MainSidePanelItems [3].GetComponent<Image> ().sprite = EmptyDeoImage;
 		isBothSmellsRemoved = false;
+		PlayerPrefs.SetString (SharedPreferences.isSmellRemoved, "false");
 		MainSidePanelItems [4].GetComponent<DragsHandler07> ().enabled = false;
 		MainSidePanelItems [4].GetComponent<Button> ().enabled = true;
 		MainSidePanelItems [4].GetComponent<Image> ().sprite = EmptyBreadImage;

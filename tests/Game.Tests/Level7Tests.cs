@@ -210,6 +210,7 @@ public class Level7Tests : GameTest
 	[Fact]
 	public void PlayingTheBagJuiceTowelDeodorantAndSandwichWinsTheLevel ()
 	{
+		PlayerPrefs.SetString (SharedPreferences.isSmellRemoved, "true");
 		Build ();
 		Engine.Advance (4.1f);
 		level.HideLevel07Story ();
