@@ -298,7 +298,8 @@ public class Level4Tests : GameTest
 		Assert.True (Decorations04.Level4Deco [slot]);
 		Pick ();
 		Assert.True (selected.activeSelf);
-		Assert.NotNull (Sprite (selected));
+		string[] images = cloth == "Pant" ? AssetBundleData4.PantsImage : cloth == "Shirt" ? AssetBundleData1.ShirtsImage : AssetBundleData1.ShoesImage;
+		Assert.Equal (images [id - 1], Sprite (selected));
 		NoScriptFailed ();
 	}
 }
