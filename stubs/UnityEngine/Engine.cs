@@ -272,8 +272,11 @@ namespace UnityEngine
 		/// <summary>Empties the world between tests: objects, scenes, PlayerPrefs, time, input and the SDK stand-ins.</summary>
 		public static void Reset ()
 		{
-			foreach (GameObject g in objects)
+			foreach (GameObject g in objects) {
 				g.destroyed = true;
+				foreach (Component c in g.components)
+					c.destroyed = true;
+			}
 			objects.Clear ();
 			routines.Clear ();
 			invokes.Clear ();
