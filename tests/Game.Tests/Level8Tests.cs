@@ -43,7 +43,7 @@ public class Level8Tests : GameTest
 
 	bool Shown (string path) => canvas.transform.Find (path).gameObject.activeSelf;
 
-	string Sprite (GameObject g, string path = null) => (path == null ? g.transform : g.transform.Find (path)).GetComponent<Image> ().sprite.name;
+	string SpriteOf (GameObject g, string path = null) => (path == null ? g.transform : g.transform.Find (path)).GetComponent<Image> ().sprite.name;
 
 	Item08 Spot (string tag) => girl.transform.Find (tag + "Drop").GetComponent<Item08> ();
 
@@ -178,19 +178,19 @@ public class Level8Tests : GameTest
 		Assert.True (level.MakeUp.activeSelf && !girl.activeSelf);
 		level.MakeUp.GetComponent<LipstickBar> ().OnLipstickButtons (4);
 		Engine.Advance (2f);
-		Assert.Equal ("Lips4", Sprite (girl, "Lips"));
+		Assert.Equal ("Lips4", SpriteOf (girl, "Lips"));
 		Assert.Equal ("true", Key (SharedPreferences.isLevel08Item01Completed));
 		Assert.True (girl.activeSelf && !level.MakeUp.activeSelf);
 
 		MakeHairSpray (2);
 		Assert.False (popup.gameObject.activeSelf || Shown ("TutorialManagerPopup"));
-		Assert.Equal ("ReadySprayIcon2", Sprite (level.MainSidePanelItems [1]));
+		Assert.Equal ("ReadySprayIcon2", SpriteOf (level.MainSidePanelItems [1]));
 		Give (2, "Hairs");
 		Engine.Advance (1f);
-		Assert.Equal ("SprayAnim2", Sprite (canvas, "HairSprayAnim"));
+		Assert.Equal ("SprayAnim2", SpriteOf (canvas, "HairSprayAnim"));
 		Engine.Advance (2.5f);
 		Assert.False (Shown ("HairSprayAnim"));
-		Assert.Equal ("EmptySpray", Sprite (level.MainSidePanelItems [1]));
+		Assert.Equal ("EmptySpray", SpriteOf (level.MainSidePanelItems [1]));
 		Assert.Equal ("true", Key (SharedPreferences.isLevel08Item02Completed));
 
 		Give (3, "Mouth");
@@ -198,7 +198,7 @@ public class Level8Tests : GameTest
 		Assert.True (Shown ("BlushOnSideBar/Close") && girl.transform.Find ("BlushOn").gameObject.activeSelf);
 		level.OnBlushOnButtons (2);
 		level.HideBlushOnSidebar ();
-		Assert.Equal ("Blush2", Sprite (girl, "BlushOn"));
+		Assert.Equal ("Blush2", SpriteOf (girl, "BlushOn"));
 		Assert.False (Shown ("BlushOnSideBar"));
 		Assert.Equal ("true", Key (SharedPreferences.isLevel08Item03Completed));
 
@@ -207,13 +207,13 @@ public class Level8Tests : GameTest
 		Assert.True (Shown ("EyeShadeBar"));
 		canvas.transform.Find ("EyeShadeBar").GetComponent<EyeShadeBar> ().OnEyeShadeButtons (6);
 		Engine.Advance (1.1f);
-		Assert.Equal ("EyeShade6", Sprite (girl, "MessyEyes"));
+		Assert.Equal ("EyeShade6", SpriteOf (girl, "MessyEyes"));
 		Assert.Equal ("true", Key (SharedPreferences.isLevel08Item04Completed));
 		Assert.True (girl.activeSelf && level.MainSidePanel.activeSelf);
 
 		Give (5, "Hairs");
 		Engine.Advance (2.6f);
-		Assert.Equal ("Hairs3", Sprite (girl, "Hairs"));
+		Assert.Equal ("Hairs3", SpriteOf (girl, "Hairs"));
 		Engine.Advance (6f);
 		Assert.Equal (8, PlayerPrefs.GetInt (SharedPreferences.LevelsWon));
 		Assert.Equal ("true", Key (SharedPreferences.LockRemoved [8]));
@@ -238,10 +238,10 @@ public class Level8Tests : GameTest
 		}
 		MakeHairSpray (jar);
 		Assert.Equal (jar, HairSprayPopup.FlavourID);
-		Assert.Equal ("SpoonLiquid" + jar, Sprite (popup.gameObject, "Spoon02/Flavour"));
-		Assert.Equal ("CappedBottle" + jar, Sprite (popup.FinalBottle));
-		Assert.Equal ("ReadySprayIcon" + jar, Sprite (level.MainSidePanelItems [1]));
-		Assert.Equal ("ReadySprayImage" + jar, Sprite (level.MainSidePanelItems [1], "Item2aDragging"));
+		Assert.Equal ("SpoonLiquid" + jar, SpriteOf (popup.gameObject, "Spoon02/Flavour"));
+		Assert.Equal ("CappedBottle" + jar, SpriteOf (popup.FinalBottle));
+		Assert.Equal ("ReadySprayIcon" + jar, SpriteOf (level.MainSidePanelItems [1]));
+		Assert.Equal ("ReadySprayImage" + jar, SpriteOf (level.MainSidePanelItems [1], "Item2aDragging"));
 		Assert.True (level.MainSidePanelItems [1].GetComponent<DragsHandler08> ().enabled);
 		Assert.True (canvas.transform.Find ("Arrow7").gameObject.activeSelf);
 		NoScriptFailed ();
@@ -285,7 +285,7 @@ public class Level8Tests : GameTest
 		level.OnBlushOnButtons (id);
 		Assert.Equal (new[] { slot }, Enumerable.Range (0, 28).Where (i => Decorations08.Level8Deco [i]));
 		level.OnBlushOnButtons (id);
-		Assert.Equal ("Blush" + id, Sprite (girl, "BlushOn"));
+		Assert.Equal ("Blush" + id, SpriteOf (girl, "BlushOn"));
 		NoScriptFailed ();
 	}
 
