@@ -554,15 +554,12 @@ public class Level15Controller : MonoBehaviour {
 	IEnumerator ShowWaterOnShower () {
 
 		yield return new WaitForSeconds (0.5f);
-		// The water frames cycle every 0.15 s while the shower is dragged. The index wraps when it
-		// reaches 2.
-		if (DragsHandler12.isShowerDragging) {
+		// The three water frames show 0.15 s apart on each pass while the shower is dragged; the
+		// restart below begins the next pass.
+		if (DragsHandler15.isShowerDragging) {
 			for (int i = 0; i < 3; i++) {
 				yield return new WaitForSeconds (0.15f);
 				MainSidePanelItems [3].gameObject.transform.Find ("Item4aDragging").gameObject.transform.Find ("Water").GetComponent<Image> ().sprite = WaterImages [i];
-				if (i == 2) {
-					i = 0;
-				}
 			}
 		}
 		StopCoroutine (ShowWaterOnShower ());
