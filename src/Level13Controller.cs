@@ -763,7 +763,7 @@ public class Level13Controller : MonoBehaviour
 				PlayerPrefs.SetString (SharedPreferences.isLevel13Item06Completed, "false");
 				PlayerPrefs.SetString (SharedPreferences.isLevel13Item07Completed, "false");
 				PlayerPrefs.SetInt ("pressCount", 0);
-				Item05.isWaxStripReached = false;
+				Item13.isWaxStripReached = false;
 				GameOverCanvas.gameObject.SetActive (false);
 				Level13Canvas.gameObject.transform.Find ("Help").gameObject.SetActive (false);
 				MakeUp.SetActive (false);
