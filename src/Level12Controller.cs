@@ -774,10 +774,6 @@ public class Level12Controller : MonoBehaviour
 			for (int i=0; i < 3; i++) {
 				yield return new WaitForSeconds(0.15f);
 				MainSidePanelItems[1].gameObject.transform.Find("Item2aDragging").gameObject.transform.Find("Water").GetComponent<Image>().sprite = WaterImages[i];
-
-				if (i == 2) {
-					i = 0;
-				}
 			}
 		} 
 		StopCoroutine(ShowWaterOnShower());
