@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -35,4 +36,22 @@ public abstract class GameTest : IDisposable
 	}
 
 	protected static void NoScriptFailed () => Assert.Empty (Engine.Exceptions);
+
+	/// <summary>count children of parent named name1..nameN.</summary>
+	protected static GameObject[] Children (GameObject parent, string name, int count, bool active = true) =>
+		Enumerable.Range (1, count).Select (i => Make (name + i, parent, active: active)).ToArray ();
+
+	/// <summary>Blank sprites named name1..nameN, as the inspector's art arrays.</summary>
+	protected static Sprite[] Sprites (string name, int count) => Enumerable.Range (1, count).Select (i => new Sprite { name = name + i }).ToArray ();
+
+	protected static string Pref (string key) => PlayerPrefs.GetString (key);
+
+	/// <summary>Runs frames until done holds; fails past seconds.</summary>
+	protected static void Until (Func<bool> done, float seconds)
+	{
+		for (float t = 0f; !done (); t += Engine.FrameTime) {
+			Assert.True (t < seconds, "not done within " + seconds + " s");
+			Engine.Frame ();
+		}
+	}
 }

@@ -13,11 +13,6 @@ public class Level10Tests : GameTest
 	GameObject canvas, girl;
 	DraggingFlowerPopup01 flowerPopup;
 
-	static Sprite[] Sprites (string name, int n) => Enumerable.Range (1, n).Select (i => new Sprite { name = name + i }).ToArray ();
-
-	static GameObject[] Children (GameObject parent, string name, int n, bool active = true) =>
-		Enumerable.Range (1, n).Select (i => Make (name + i, parent, active: active)).ToArray ();
-
 	/// <summary>A draggable item under parent: handler, and its hidden drag image tagged tag.</summary>
 	static DragsHandler10 Tool (GameObject parent, string name, string image, string tag)
 	{

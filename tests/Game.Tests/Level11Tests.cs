@@ -31,7 +31,7 @@ public class Level11Tests : GameTest
 	static GameObject[] Row (GameObject parent, string name, int n, bool image = false, bool active = false) =>
 		Enumerable.Range (1, n).Select (i => Child (parent, name + i, active: active, image: image)).ToArray ();
 
-	static Sprite[] Sprites (string name, int n) => Enumerable.Range (0, n).Select (i => new Sprite { name = name + i }).ToArray ();
+	static new Sprite[] Sprites (string name, int n) => Enumerable.Range (0, n).Select (i => new Sprite { name = name + i }).ToArray ();
 
 	/// <summary>Tools 1..n under panel: ItemN (hidden, Image) / ItemNa (handler T) / ItemNaDragging tagged mainBarItemN.</summary>
 	static T[] Tools<T> (GameObject panel, int n) where T : DragsHandlerBase => Enumerable.Range (1, n).Select (i => {
@@ -114,17 +114,7 @@ public class Level11Tests : GameTest
 
 	GameObject Part (string name) => character.transform.Find (name).gameObject;
 
-	static string Pref (string key) => PlayerPrefs.GetString (key);
-
 	/// <summary>Runs frames until done holds; fails if it does not within seconds.</summary>
-	static void Until (Func<bool> done, float seconds)
-	{
-		for (float t = 0f; !done (); t += Time.deltaTime) {
-			Assert.True (t < seconds, "not done within " + seconds + " s");
-			Engine.Frame ();
-		}
-	}
-
 	/// <summary>Drags tool to the pointer position at, holds it there until done (or for seconds), drops it on target (if any) and lets go.</summary>
 	static void Rub (DragsHandlerBase tool, Vector3 at, Func<bool> done, float seconds, IDropHandler target = null)
 	{

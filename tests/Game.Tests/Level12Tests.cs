@@ -12,11 +12,6 @@ public class Level12Tests : GameTest
 	GameObject canvas, face;
 	Item12[] eyes;
 
-	static Sprite[] Sprites (string name, int n) => Enumerable.Range (1, n).Select (i => new Sprite { name = name + i }).ToArray ();
-
-	static GameObject[] Children (GameObject parent, string name, int n, bool active = true) =>
-		Enumerable.Range (1, n).Select (i => Make (name + i, parent, active: active)).ToArray ();
-
 	/// <summary>The level 12 scene as its path needs it: managers, the level canvas, the face, side panel, tutorial.</summary>
 	void BuildLevel ()
 	{

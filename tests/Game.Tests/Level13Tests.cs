@@ -10,9 +10,6 @@ public class Level13Tests : GameTest
 {
 	static readonly PointerEventData Pointer = new PointerEventData ();
 
-	static GameObject[] Children (GameObject parent, string prefix, int count, bool active = true) =>
-		Enumerable.Range (1, count).Select (i => Make (prefix + i, parent, active: active)).ToArray ();
-
 	static bool Shown (GameObject g, string path) => g.transform.Find (path).gameObject.activeSelf;
 
 	static string SpriteOf (GameObject g, string path) => g.transform.Find (path).GetComponent<Image> ().sprite?.name;

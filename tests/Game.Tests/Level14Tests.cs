@@ -16,9 +16,6 @@ public class Level14Tests : GameTest
 	GameObject canvas, girl;
 	GameObject[] hands;
 
-	static GameObject[] Children (GameObject parent, string name, int n, bool active = true) =>
-		Enumerable.Range (1, n).Select (i => Make (name + i, parent, active: active)).ToArray ();
-
 	bool Shown (string path) => canvas.transform.Find (path).gameObject.activeSelf;
 
 	GameObject Part (int category) => girl.transform.Find (Parts [category]).gameObject;

@@ -18,12 +18,10 @@ public class Level15Tests : GameTest
 	/// <summary>The pointer at viewport point (x, y) of the 1080x1920 screen.</summary>
 	static Vector3 At (float x, float y) => new Vector3 (x * 1080f, y * 1920f, 0f);
 
-	static Sprite[] Sprites (string name, int n) => Enumerable.Range (0, n).Select (i => new Sprite { name = name + i }).ToArray ();
+	static new Sprite[] Sprites (string name, int n) => Enumerable.Range (0, n).Select (i => new Sprite { name = name + i }).ToArray ();
 
 	static GameObject[] Children (GameObject parent, string name, int from, int to, bool active = true) =>
 		Enumerable.Range (from, to - from + 1).Select (i => Make (name + i, parent, active: active)).ToArray ();
-
-	static string Pref (string key) => PlayerPrefs.GetString (key);
 
 	static string Item (int n) => "isLevel15Item0" + n + "Completed";
 
@@ -96,14 +94,6 @@ public class Level15Tests : GameTest
 	}
 
 	/// <summary>Runs frames until done holds; fails if it does not within seconds.</summary>
-	static void Until (Func<bool> done, float seconds)
-	{
-		for (float t = 0f; !done (); t += Time.deltaTime) {
-			Assert.True (t < seconds, "not done within " + seconds + " s");
-			Engine.Frame ();
-		}
-	}
-
 	/// <summary>Drags tool and holds it at each point in turn for seconds, then lets go.</summary>
 	static void Rub (DragsHandler15 tool, float seconds, params Vector3[] points)
 	{

@@ -14,11 +14,7 @@ public class Level1Tests : GameTest
 
 	static GameObject[] Hidden (string name, int count) => Enumerable.Range (1, count).Select (i => Make (name + i, active: false)).ToArray ();
 
-	static Sprite[] Sprites (string name, int count) => Enumerable.Range (1, count).Select (i => new Sprite { name = name + i }).ToArray ();
-
 	static GameObject Find (Level1Controller level, string path) => level.Level1Canvas.transform.Find (path).gameObject;
-
-	static string Pref (string key) => PlayerPrefs.GetString (key);
 
 	/// <summary>Viewport point (x, y) as the pointer's screen position.</summary>
 	static void PointAt (float x, float y) => Input.mousePosition = new Vector3 (x * Screen.width, y * Screen.height, 0f);

@@ -13,8 +13,6 @@ public class Level5Tests : GameTest
 	static GameObject[] Children (GameObject parent, string prefix, int count, bool active = true, bool tagged = false) =>
 		Enumerable.Range (1, count).Select (i => Make (prefix + i, parent, tagged ? prefix + i : null, active)).ToArray ();
 
-	static Sprite[] Sprites (string name, int count) => Enumerable.Range (1, count).Select (i => new Sprite { name = name + i }).ToArray ();
-
 	static bool Shown (GameObject g, string path) => g.transform.Find (path).gameObject.activeSelf;
 
 	/// <summary>Level 5 as its scene holds it, with the menu's managers, started (its story shown).</summary>

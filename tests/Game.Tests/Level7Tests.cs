@@ -173,8 +173,6 @@ public class Level7Tests : GameTest
 
 	bool Shown (string path) => canvas.Find (path).gameObject.activeSelf;
 
-	static string Pref (string key) => PlayerPrefs.GetString (key);
-
 	/// <summary>Drags item onto target as the event system does: the target's OnDrop before the item's OnEndDrag.</summary>
 	void Drop (string item, string target)
 	{
@@ -186,14 +184,6 @@ public class Level7Tests : GameTest
 	}
 
 	/// <summary>Runs frames until done holds, failing after seconds.</summary>
-	static void Until (Func<bool> done, float seconds)
-	{
-		for (float t = 0; !done (); t += Engine.FrameTime) {
-			Assert.True (t < seconds, "not done within " + seconds + " s");
-			Engine.Frame ();
-		}
-	}
-
 	/// <summary>Holds item's drag with the pointer at viewport (x, y) until done holds.</summary>
 	void Rub (string item, float x, float y, Func<bool> done)
 	{

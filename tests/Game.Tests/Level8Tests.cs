@@ -13,11 +13,6 @@ public class Level8Tests : GameTest
 	HairSprayPopup popup;
 	GameObject canvas, girl;
 
-	static Sprite[] Sprites (string name, int n) => Enumerable.Range (1, n).Select (i => new Sprite { name = name + i }).ToArray ();
-
-	static GameObject[] Children (GameObject parent, string name, int n, bool active = true) =>
-		Enumerable.Range (1, n).Select (i => Make (name + i, parent, active: active)).ToArray ();
-
 	static T Add<T> (string name, GameObject parent, string tag = null, bool active = true) where T : Component =>
 		Make (name, parent, tag, active).AddComponent<T> ();
 

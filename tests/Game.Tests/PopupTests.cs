@@ -10,11 +10,6 @@ public class PopupTests : GameTest
 {
 	static readonly PointerEventData Pointer = new PointerEventData ();
 
-	static GameObject[] Children (GameObject parent, string prefix, int count, bool active = true) =>
-		Enumerable.Range (1, count).Select (i => Make (prefix + i, parent, active: active)).ToArray ();
-
-	static Sprite[] Sprites (string name, int count) => Enumerable.Range (1, count).Select (i => new Sprite { name = name + i }).ToArray ();
-
 	static bool Shown (GameObject g, string path) => g.transform.Find (path).gameObject.activeSelf;
 
 	/// <summary>The start scene's managers, with the voice and particle clips the levels index.</summary>
