@@ -12,7 +12,8 @@ public class CutleryPopup03 : MonoBehaviour
     public GameObject[] BottomBarDragging;
     public GameObject[] BottomBarMainItems;
     /// <summary>
-    /// Static so the same count is visible beyond this instance; it is zeroed in both Start and
+    /// Static so Level9Controller reads the same count; it zeroes it only after its wait, by which
+    /// time this popup has seen the full set and closed. It is also zeroed in both Start and
     /// OnEnable so a reopened popup starts again from zero.
     /// </summary>
     public static int NoofReachedCutleryItems;

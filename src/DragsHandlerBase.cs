@@ -9,6 +9,8 @@ using UnityEngine.EventSystems;
 /// back to ScreenSpaceCamera. Unity calls the target's OnDrop before OnEndDrag, so the targets
 /// still read itemBeingDragged. A disabled handler starts no drag, as the event system sends
 /// nothing to a disabled component. Each variant keeps its own static itemBeingDragged and flags.
+/// The drag image is the child whose name holds "Dragging" (level 9's guitar calls it
+/// "DraggingImage").
 /// </summary>
 public abstract class DragsHandlerBase : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler {
 
@@ -36,7 +38,7 @@ public abstract class DragsHandlerBase : MonoBehaviour, IBeginDragHandler, IDrag
 		if (!enabled)
 			return;
 		for (int i = 0; i < transform.childCount; i++) {
-			if (transform.GetChild (i).name.EndsWith ("Dragging"))
+			if (transform.GetChild (i).name.Contains ("Dragging"))
 				draggingImage = transform.GetChild (i).gameObject;
 		}
 		draggingImage.SetActive (true);

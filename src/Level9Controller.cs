@@ -397,8 +397,8 @@ public class Level9Controller : MonoBehaviour {
 		yield return new WaitForSeconds(0.5f);
 		if (SelectedCutlery_ID == 1) {
 			if (CutleryPopup02.NoofReachedCutleryItems >= 5) {
-				CutleryPopup02.NoofReachedCutleryItems = 0;
 				yield return new WaitForSeconds(1.8f);
+				CutleryPopup02.NoofReachedCutleryItems = 0;
 				SoundManager.Instance.PlayGirlRandomSounds();
 				Table.gameObject.transform.Find("Cutlery").GetComponent<Image>().sprite = AssetBundleManager.LoadRequiredImage(AssetBundleData9.CutleryMainImages[SelectedCutlery_ID - 1]);
 				Particles[0].SetActive(true);
@@ -411,8 +411,8 @@ public class Level9Controller : MonoBehaviour {
 		}
 		else {
 			if (CutleryPopup03.NoofReachedCutleryItems >= 7) {
-				CutleryPopup03.NoofReachedCutleryItems = 0;
 				yield return new WaitForSeconds(1.8f);
+				CutleryPopup03.NoofReachedCutleryItems = 0;
 				SoundManager.Instance.PlayGirlRandomSounds();
 				Table.gameObject.transform.Find("Cutlery").GetComponent<Image>().sprite = AssetBundleManager.LoadRequiredImage(AssetBundleData9.CutleryMainImages[SelectedCutlery_ID - 1]);
 				Particles[0].SetActive(true);
