@@ -14,9 +14,6 @@ public class Level9Tests : GameTest
 	WinePopup winePopup;
 	CutleryPopup03 cutleryPopup;
 
-	static GameObject[] Children (GameObject parent, string name, int n, bool active = true) =>
-		Enumerable.Range (1, n).Select (i => Make (name + i, parent, active: active)).ToArray ();
-
 	/// <summary>A draggable item under parent: handler and Image, and its hidden drag image tagged tag.</summary>
 	static DragsHandler09 Tool (GameObject parent, string name, string image, string tag, bool active = true)
 	{
@@ -150,8 +147,6 @@ public class Level9Tests : GameTest
 	DragsHandler09 Piece (int i) => cutleryPopup.BottomBarMainItems [i - 1].GetComponent<DragsHandler09> ();
 
 	Item09 Slot (int i) => Spot ("CutleryPopup03/Cutlery0" + i + "Target");
-
-	static string Pref (string key) => PlayerPrefs.GetString (key);
 
 	[Fact]
 	public void Level9PlaysToItsWin ()
