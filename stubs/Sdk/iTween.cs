@@ -1,28 +1,29 @@
 // Stand-in for iTween's PunchScale (a tween library): the object's scale is punched by the amount
-// and eases back to its original scale over the time.
-using System.Collections;
+// and eases back to its original scale over the time. One punch runs on an object at a time: a
+// punch asked for while one runs is dropped, so the object always returns to its own scale.
 using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
+	Vector3 original, amount;
+	float time, passed;
+
 	public static void PunchScale (GameObject target, Vector3 amount, float time)
 	{
-		if (target.activeInHierarchy) {
+		if (target.activeInHierarchy && target.GetComponent<iTween> () == null) {
 			iTween tween = target.AddComponent<iTween> ();
-			tween.StartCoroutine (tween.Punch (amount, time));
+			tween.original = target.transform.localScale;
+			tween.amount = amount;
+			tween.time = time;
 		}
 	}
 
-	IEnumerator Punch (Vector3 amount, float time)
+	void Update ()
 	{
-		Transform t = transform;
-		Vector3 original = t.localScale;
-		for (float passed = 0f; passed < time; passed += Time.deltaTime) {
-			float f = passed / time;
-			t.localScale = original + amount * ((float)System.Math.Sin (f * System.Math.PI * 4) * (1f - f));
-			yield return null;
-		}
-		t.localScale = original;
-		Destroy (this);
+		passed += Time.deltaTime;
+		float f = passed / time;
+		transform.localScale = f < 1f ? original + amount * ((float)System.Math.Sin (f * System.Math.PI * 4) * (1f - f)) : original;
+		if (f >= 1f)
+			Destroy (this);
 	}
 }

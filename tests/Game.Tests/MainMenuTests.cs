@@ -49,6 +49,17 @@ public class MainMenuTests : GameTest
 	}
 
 	[Fact]
+	public void ThePlayButtonPunchedEveryFrameComesBackToItsOwnScale ()
+	{
+		StartGame ();
+		GameObject play = Menu.GetComponent<MainMenuController> ().playBtn;
+		Vector3 own = play.transform.localScale;
+		Engine.Advance (3f);
+		Assert.True (play.GetComponents<iTween> ().Length <= 1);
+		Until (() => play.transform.localScale == own, 2f);
+	}
+
+	[Fact]
 	public void StoreOpensAFewFramesAfterTheTap ()
 	{
 		StartGame ();
