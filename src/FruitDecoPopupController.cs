@@ -45,6 +45,7 @@ public class FruitDecoPopupController : MonoBehaviour
 		isFruitDecoPopup02Closed=false;
 		LoadingBar.GetComponent<Image> ().fillAmount = 0;
 		NoofReachedFruits = 0;
+		Item03.Fruit01Reached = Item03.Fruit02Reached = Item03.Fruit03Reached = Item03.Fruit04Reached = Item03.Fruit05Reached = false;
 
 		SetTheRequiredFruitImages ();
 		// Runs after the bottom bar sprites are set, so it records the bar positions as they stand

@@ -221,6 +221,38 @@ public class Level3Tests : GameTest
 	}
 
 	[Fact]
+	public void AFruitPieceOnAFilledSpotCountsNothingThenOrInTheNextFruitPopup ()
+	{
+		StartLevel ();
+		GameObject popup = level.FruitDecoPopup02;
+		GameObject Piece (int k) => popup.transform.Find ("Fruit" + k).gameObject;
+		void Open (string spot)
+		{
+			Drop (bar [1], Spot (spot));
+			Engine.Advance (0.6f);
+			level.ShowFruitDecoPopup02 (1);
+		}
+		Open ("FruitDeco01");
+		Drop (Piece (1), Spot (popup, 1));
+		Engine.Frame ();
+		Drop (Piece (2), Spot (popup, 1));
+		Engine.Frame ();
+		Assert.Equal (1, FruitDecoPopupController.NoofReachedFruits);
+		for (int k = 2; k <= 5; k++) {
+			Drop (Piece (k), Spot (popup, k));
+			Engine.Frame ();
+		}
+		Engine.Advance (2f);
+		Assert.False (popup.activeSelf);
+
+		Open ("FruitDeco02");
+		Engine.Frame ();
+		Assert.Equal (0, FruitDecoPopupController.NoofReachedFruits);
+		Assert.All (Enumerable.Range (1, 5), k => Assert.True (Piece (k).activeSelf));
+		NoScriptFailed ();
+	}
+
+	[Fact]
 	public void ALockedJarOpensTheVideoOfferInsteadOfPouringAndPoursOnceTheVideoIsWatched ()
 	{
 		StartLevel ();
