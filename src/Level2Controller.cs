@@ -4,7 +4,8 @@ using System.Collections;
 /// <summary>
 /// Level 2 controller, as far as the level-2 scripts in the repository need it: it saves the start
 /// positions that Item02 sends the dragged items back to, and turns the "Reached" flags that Item02
-/// writes for the muds, dents and cracks into the "Removed" statics that TutorialManager02 reads.
+/// writes for the muds, dents and cracks into the "Removed" statics that TutorialManager02 reads,
+/// and the jewellery box and ring box drops of items 4 and 5 into their "Completed" keys.
 /// </summary>
 public class Level2Controller : MonoBehaviour {
 
@@ -16,6 +17,7 @@ public class Level2Controller : MonoBehaviour {
 	public static bool Crack01Removed, Crack02Removed, Crack03Removed, Crack04Removed;
 
 	void Start () {
+		PlayerPrefs.SetInt (SharedPreferences.CurrentLevelNo, 2);
 		ResetAllItemsAtStart ();
 		SaveAllPositions ();
 	}
@@ -46,6 +48,9 @@ public class Level2Controller : MonoBehaviour {
 		if (Reached (SharedPreferences.Crack02Reached)) crack = Crack02Removed = true;
 		if (Reached (SharedPreferences.Crack03Reached)) crack = Crack03Removed = true;
 		if (Reached (SharedPreferences.Crack04Reached)) crack = Crack04Removed = true;
+
+		if (Reached (SharedPreferences.Level02MainBarItem04Reached)) PlayerPrefs.SetString (SharedPreferences.isLevel02Item04Completed, "true");
+		if (Reached (SharedPreferences.Level02MainBarItem05Reached)) PlayerPrefs.SetString (SharedPreferences.isLevel02Item05Completed, "true");
 
 		if (mud)
 			MoveTutorialOn (2, SharedPreferences.isLevel02Item01Completed, Mud01Removed && Mud02Removed && Mud03Removed && Mud04Removed);
@@ -90,7 +95,8 @@ public class Level2Controller : MonoBehaviour {
 	public void ResetAllItemsAtStart () {
 		foreach (string key in new string[] { SharedPreferences.Mud01Reached, SharedPreferences.Mud02Reached, SharedPreferences.Mud03Reached, SharedPreferences.Mud04Reached,
 			SharedPreferences.Dent01Reached, SharedPreferences.Dent02Reached, SharedPreferences.Dent03Reached,
-			SharedPreferences.Crack01Reached, SharedPreferences.Crack02Reached, SharedPreferences.Crack03Reached, SharedPreferences.Crack04Reached })
+			SharedPreferences.Crack01Reached, SharedPreferences.Crack02Reached, SharedPreferences.Crack03Reached, SharedPreferences.Crack04Reached,
+			SharedPreferences.Level02MainBarItem04Reached, SharedPreferences.Level02MainBarItem05Reached })
 			PlayerPrefs.SetString (key, "false");
 		Mud01Removed = Mud02Removed = Mud03Removed = Mud04Removed = false;
 		Dent01Removed = Dent02Removed = Dent03Removed = false;
@@ -98,5 +104,7 @@ public class Level2Controller : MonoBehaviour {
 		PlayerPrefs.SetString (SharedPreferences.isLevel02Item01Completed, "false");
 		PlayerPrefs.SetString (SharedPreferences.isLevel02Item02Completed, "false");
 		PlayerPrefs.SetString (SharedPreferences.isLevel02Item03Completed, "false");
+		PlayerPrefs.SetString (SharedPreferences.isLevel02Item04Completed, "false");
+		PlayerPrefs.SetString (SharedPreferences.isLevel02Item05Completed, "false");
 	}
 }

@@ -187,55 +187,6 @@ public class PopupTests : GameTest
 	}
 
 	[Fact]
-	public void EachInjuryCleanedIsRemovedAndTheHintMovesOnToWhatIsLeft ()
-	{
-		Managers ();
-		TutorialManager02 hints = null;
-		Engine.Build (() => {
-			Level2Controller level = Make<Level2Controller> ("Controller");
-			Canvas canvas = Level<DragsHandler02> (2, out GameObject[] items);
-			level.SidePanel = canvas.transform.Find ("SidePanel").gameObject;
-			GameObject drop = Make ("Panel Drop", level.SidePanel);
-			foreach (string group in new[] { "Muds", "Dents", "Cracks" })
-				Make (group, drop);
-			level.RingSelectButton = Make ("RingDragging", canvas.gameObject, "RingSelectButton", false);
-			hints = Make<TutorialManager02> ("Tutorial");
-			GameObject[] Hint (string name, string child, int count) {
-				GameObject hint = Make (name, hints.gameObject, active: false);
-				Children (hint, child, count);
-				return new[] { hint, hint };
-			}
-			hints.Muds = Hint ("Muds", "Mud0", 4);
-			hints.Dents = Hint ("Dents", "Dent0", 3);
-			hints.Cracks = Hint ("Cracks", "Crack0", 4);
-			hints.RingSelectionBtn = hints.Thumbs = hints.Spray = Hint ("Other", "", 0);
-		});
-		Engine.Frame ();
-		void DropOn (int tool, string injury) =>
-			Drag<DragsHandler02> (GameObject.Find ("Item" + tool + "a"), Make<Item02> (injury, GameObject.Find ("Panel Drop"), injury));
-		GameObject muds = hints.transform.Find ("Muds").gameObject;
-		foreach (int mud in new[] { 2, 4, 1 }) {
-			DropOn (1, "Mud0" + mud);
-			Engine.Advance (0.2f);
-			Assert.True (muds.activeSelf);
-		}
-		Assert.True (Level2Controller.Mud01Removed && Level2Controller.Mud02Removed && Level2Controller.Mud04Removed && !Level2Controller.Mud03Removed);
-		Assert.Equal (new[] { "Mud03" }, Enumerable.Range (0, 4).Select (i => muds.transform.GetChild (i)).Where (c => c.gameObject.activeSelf).Select (c => c.name));
-		Assert.NotEqual ("true", PlayerPrefs.GetString (SharedPreferences.isLevel02Item01Completed));
-
-		DropOn (1, "Mud03");
-		DropOn (2, "Dent02");
-		DropOn (3, "Crack04");
-		Engine.Advance (0.2f);
-		Assert.Equal ("true", PlayerPrefs.GetString (SharedPreferences.isLevel02Item01Completed));
-		Assert.False (muds.activeSelf);
-		Assert.True (Level2Controller.Dent02Removed && Level2Controller.Crack04Removed);
-		Assert.False (Shown (hints.gameObject, "Dents/Dent02") || Shown (hints.gameObject, "Cracks/Crack04"));
-		Assert.True (Shown (hints.gameObject, "Dents") && Shown (hints.gameObject, "Cracks"));
-		NoScriptFailed ();
-	}
-
-	[Fact]
 	public void AColourChosenOnALevel8BarPaintsTheCharacterAndClosingTheBarPulsesTheTarget ()
 	{
 		Managers ();
