@@ -5,6 +5,8 @@ using UnityEngine;
 /// popups, and the perfume jars (drop target: Item04). The trimmer (MovingTrimmer), the razor
 /// (MovingRazor) and the ear trimmer (mainBarItem5) report while they move over the face; the
 /// scissors (movingBrush) report their drag through PlayerPrefs, as the brush does on level 1.
+/// The ear trimmer shows the hints of the ears still hairy while dragged (TutorialManager04 ids 5
+/// and 6 on iPhone, 7 and 8 on other devices).
 /// </summary>
 public class DragsHandler04 : DragsHandlerBase {
 
@@ -18,6 +20,9 @@ public class DragsHandler04 : DragsHandlerBase {
 		itemBeingDragged = value ? image : null;
 		if (image.tag == "movingBrush")
 			SetPref (SharedPreferences.isHairBrushDragging, value);
+		if (image.tag == "mainBarItem5")
+			Hints (value, MainMenuController.CheckDeviceType () == "iphone" ? 5 : 7, Shown (FindObjectOfType<Level4Controller> ().MainCharacter, "EarHairRight", "EarHairLeft"),
+				TutorialManager04.StartTutorial, TutorialManager04.StopTutorial);
 	}
 
 	protected override void Moving (string tag, bool value)

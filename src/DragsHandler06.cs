@@ -4,7 +4,9 @@ using UnityEngine;
 /// Level 6's side-bar tools, the battery fuses, the bulb parts and the wire ends (drop target:
 /// Item06). The car zooms in when a drag begins and out when it ends. The polish tool
 /// (mainBarItem1) is rubbed over the car; FuseDrop shows a fuse's slot while that fuse is dragged;
-/// BulbPopupController fits a bulb part where it is dragged and clears its flag itself.
+/// BulbPopupController fits a bulb part where it is dragged and clears its flag itself. A drag
+/// hides the level's main tutorial; the polish tool shows the hints of the dusts still on the car
+/// while dragged (TutorialManager06 ids 1 to 7).
 /// </summary>
 public class DragsHandler06 : DragsHandlerBase {
 
@@ -18,14 +20,17 @@ public class DragsHandler06 : DragsHandlerBase {
 	protected override void Dragging (GameObject image, bool value)
 	{
 		itemBeingDragged = value ? image : null;
-		if (value)
+		if (value) {
 			CarZoomController.CarZoomingIn = true;
-		else
+			Level6Controller.StopMainTutorials ();
+		} else
 			CarZoomController.CarZoomingOut = true;
 
 		switch (image.tag) {
 		case "mainBarItem1":
 			isPolishToolDragging = value;
+			Hints (value, 1, Shown (FindObjectOfType<Level6Controller> ().CarDusts, "Dust01", "Dust02", "Dust03", "Dust04", "Dust05", "Dust06", "Dust07"),
+				TutorialManager06.StartTutorial, TutorialManager06.StopTutorial);
 			break;
 		case "Fuse01Dragging":
 			isFuse01Dragging = value;

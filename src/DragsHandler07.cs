@@ -1,10 +1,12 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Level 7's side-bar items and the fruits, jug and sandwich pieces of its popups (drop target:
 /// Item07). The towel (mainBarItem3) and the deodorant (mainBarItem4) are rubbed over the
 /// character; JuicePopup hides the resting jug (Jar07Dragging) and SandwichPopup the resting knife
-/// (SandwichItem03) while they are dragged.
+/// (SandwichItem03) while they are dragged. The deodorant shows the hints of the armpits still
+/// smelling while dragged (TutorialManager07 ids 3, right, and 4, left).
 /// </summary>
 public class DragsHandler07 : DragsHandlerBase {
 
@@ -22,6 +24,9 @@ public class DragsHandler07 : DragsHandlerBase {
 			break;
 		case "mainBarItem4":
 			isDeoDragging = value;
+			Transform smells = FindObjectOfType<Level7Controller> ().Level7Canvas.transform.Find ("SmellAnim");
+			Hints (value, 3, new[] { smells.Find ("smellright").GetComponent<Image> ().enabled, smells.Find ("smellLeft").GetComponent<Image> ().enabled },
+				TutorialManager07.StartTutorial, TutorialManager07.StopTutorial);
 			break;
 		case "Jar07Dragging":
 			isJugDragging = value;

@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Level 10's side-bar items and flower parts (drop target: Item10). Every drag asks
 /// ScalingAnimations for the zoom in when it begins and the zoom out when it ends; ScalingAnimations
-/// clears each request when it plays it.
+/// clears each request when it plays it. The flower (mainBarItem3) shows the hint of the girl's
+/// flower spot (TutorialManager10 id 3) while dragged, until the flower item is done.
 /// </summary>
 public class DragsHandler10 : DragsHandlerBase {
 
@@ -19,5 +20,7 @@ public class DragsHandler10 : DragsHandlerBase {
 			isDragStarted = true;
 		else
 			isDragFinished = true;
+		if (image.tag == "mainBarItem3")
+			Hints (value, 3, new[] { PlayerPrefs.GetString (SharedPreferences.isLevel10Item03Completed) != "true" }, TutorialManager10.StartTutorial, TutorialManager10.StopTutorial);
 	}
 }

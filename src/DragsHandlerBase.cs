@@ -84,6 +84,29 @@ public abstract class DragsHandlerBase : MonoBehaviour, IBeginDragHandler, IDrag
 		image.transform.position = new Vector3 (float.Parse (temp [0]), float.Parse (temp [1]), float.Parse (temp [2]));
 	}
 
+	/// <summary>
+	/// A tool's hint arrows, one a spot from firstId on: begin drag (value true) shows through start
+	/// the arrow of each spot still to do, end drag hides them all through stop. The level hides
+	/// each arrow itself as its spot is done.
+	/// </summary>
+	protected static void Hints (bool value, int firstId, bool[] toDo, System.Action<int> start, System.Action<int> stop)
+	{
+		for (int i = 0; i < toDo.Length; i++) {
+			if (!value)
+				stop (firstId + i);
+			else if (toDo [i])
+				start (firstId + i);
+		}
+	}
+
+	/// <summary>
+	/// Whether each spot at the paths under parent is still shown, that is, still to do.
+	/// </summary>
+	protected static bool[] Shown (GameObject parent, params string[] paths)
+	{
+		return System.Array.ConvertAll (paths, path => parent.transform.Find (path).gameObject.activeSelf);
+	}
+
 	protected static void SetPref (string key, bool value)
 	{
 		PlayerPrefs.SetString (key, value ? "true" : "false");

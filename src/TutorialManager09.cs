@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Pointer arrows of level 9. The controller hides arrows 8 to 10, one per dust patch on the table,
-/// as each patch is wiped away.
+/// Pointer arrows of level 9. The brush's drag shows arrows 8 to 10, one per dust patch on the
+/// table, and the controller hides each as its patch is wiped away.
 /// </summary>
 public class TutorialManager09 : MonoBehaviour
 {
@@ -14,6 +14,11 @@ public class TutorialManager09 : MonoBehaviour
         // The static copy is only set here, so calls made before this object is first enabled hit
         // a null array.
         PointerArrowsStatic = PointerArrows;
+    }
+
+    public static void StartTutorial(int id)
+    {
+        PointerArrowsStatic[id - 1].SetActive(true);
     }
 
     public static void StopTutorial(int id)

@@ -24,26 +24,17 @@ public class DragTests : GameTest
 
 	static GameObject Image (Component tool) => tool.transform.GetChild (0).gameObject;
 
-	/// <summary>Drags tool onto a target of type T tagged spot, as the event system does: drop before end drag.</summary>
-	static void DragOnto<T> (DragsHandlerBase tool, string spot) where T : Component, IDropHandler
-	{
-		tool.OnBeginDrag (Pointer);
-		tool.OnDrag (Pointer);
-		Make (spot, tool.transform.parent.gameObject, spot).AddComponent<T> ().OnDrop (Pointer);
-		tool.OnEndDrag (Pointer);
-	}
-
 	[Fact]
-	public void DraggingTheEarTrimmerOntoTheCharacter ()
+	public void DraggingTheBeardTrimmerOntoTheBeard ()
 	{
-		Item04.MainBarItem05aReached = DragsHandler04.isEarTrimmerMoving = false;
+		Item04.isBeardTrimmerReached = DragsHandler04.isBeardTrimmerMoving = false;
 		Canvas canvas = Level (4);
-		DragsHandler04 trimmer = Tool<DragsHandler04> (canvas, "Item5a", "mainBarItem5");
+		DragsHandler04 trimmer = Tool<DragsHandler04> (canvas, "Item1a", "MovingTrimmer");
 		GameObject image = Image (trimmer);
 		image.transform.position = new Vector3 (900f, 300f, 0f);
-		PlayerPrefs.SetString (SharedPreferences.Level04MainBarItem05Position, image.transform.position.ToString ());
-		Item04 wrong = Make ("Beard", canvas.gameObject, "MainDroppedItem02").AddComponent<Item04> ();
-		Item04 ear = Make ("Ear", canvas.gameObject, "MainDroppedItem05a").AddComponent<Item04> ();
+		PlayerPrefs.SetString (SharedPreferences.TrimmerPosition, image.transform.position.ToString ());
+		Item04 wrong = Make ("Hair", canvas.gameObject, "MainDroppedItem01").AddComponent<Item04> ();
+		Item04 beard = Make ("Beard", canvas.gameObject, "item1").AddComponent<Item04> ();
 
 		trimmer.enabled = false;
 		trimmer.OnBeginDrag (Pointer);
@@ -58,21 +49,21 @@ public class DragTests : GameTest
 		Input.mousePosition = new Vector3 (400f, 800f, 0f);
 		trimmer.OnDrag (Pointer);
 		Assert.Equal (Input.mousePosition, image.transform.position);
-		Assert.True (DragsHandler04.isEarTrimmerMoving);
+		Assert.True (DragsHandler04.isBeardTrimmerMoving);
 		wrong.OnDrop (Pointer);
 		trimmer.OnEndDrag (Pointer);
-		Assert.False (Item04.MainBarItem05aReached);
+		Assert.False (Item04.isBeardTrimmerReached);
 
 		trimmer.OnBeginDrag (Pointer);
 		trimmer.OnDrag (Pointer);
-		ear.OnDrop (Pointer);
-		Assert.True (Item04.MainBarItem05aReached);
+		beard.OnDrop (Pointer);
+		Assert.True (Item04.isBeardTrimmerReached);
 		Assert.Equal (new Vector3 (900f, 300f, 0f), image.transform.position);
 		Assert.False (image.activeSelf);
 		Assert.Equal (RenderMode.ScreenSpaceCamera, canvas.renderMode);
 		trimmer.OnEndDrag (Pointer);
 		Assert.Null (DragsHandler04.itemBeingDragged);
-		Assert.False (DragsHandler04.isEarTrimmerMoving);
+		Assert.False (DragsHandler04.isBeardTrimmerMoving);
 		NoScriptFailed ();
 	}
 
@@ -165,66 +156,5 @@ public class DragTests : GameTest
 		Assert.Equal ("true", PlayerPrefs.GetString (key));
 		tool.OnEndDrag (Pointer);
 		Assert.Equal ("false", PlayerPrefs.GetString (key));
-	}
-
-	[Fact]
-	public void ADragAsksForTheZoomInAndTheZoomOutEvenWhenBothComeInOneFrame ()
-	{
-		PlayerPrefs.SetInt (SharedPreferences.CurrentLevelNo, 10);
-		Animation character = Make ("Character").AddComponent<Animation> ();
-		character.gameObject.AddComponent<ScalingAnimations> ();
-		Animation car = Make ("Car").AddComponent<Animation> ();
-		car.gameObject.AddComponent<CarZoomController> ();
-		DragsHandlerBase flower = Tool<DragsHandler10> (Level (10), "Item1a", "mainBarItem1");
-		DragsHandlerBase polish = Tool<DragsHandler06> (Level (6), "Item1a", "mainBarItem1");
-		foreach (DragsHandlerBase tool in new[] { flower, polish }) {
-			tool.OnBeginDrag (Pointer);
-			tool.OnEndDrag (Pointer);
-		}
-		Engine.Advance (0.1f);
-		Assert.Equal (new[] { "ZoomIn", "ZoomOut" }, character.played);
-		Assert.Equal (new[] { "CarZoomIn", "CarZoomOut" }, car.played);
-	}
-
-	[Fact]
-	public void CakeSpotsReportTheMainBarToolAndAnyFruitPieceFillsAnySpot ()
-	{
-		Item03.Fruit04Reached = false;
-		Canvas canvas = Level (3);
-		DragsHandler03 icing = Tool<DragsHandler03> (canvas, "Item3a", "mainBarItem3");
-		DragsHandler03 fruit = Tool<DragsHandler03> (canvas, "Fruit02", "Fruit02Dragging");
-		PlayerPrefs.SetString (SharedPreferences.Level03MainBarItem03Position, "(1.0, 2.0, 0.0)");
-		PlayerPrefs.SetString (SharedPreferences.FruitDecoItem02Position, "(5.0, 6.0, 0.0)");
-
-		DragOnto<Item03> (icing, "Flavour02");
-		Assert.NotEqual ("true", PlayerPrefs.GetString (SharedPreferences.IcingDeco02Reached));
-		DragOnto<Item03> (icing, "IcingDeco02");
-		Assert.Equal ("true", PlayerPrefs.GetString (SharedPreferences.IcingDeco02Reached));
-		Assert.Equal (new Vector3 (1f, 2f, 0f), Image (icing).transform.position);
-
-		DragOnto<Item03> (fruit, "Fruit04");
-		Assert.True (Item03.Fruit04Reached);
-		Assert.Equal (2, Item03.DraggingFruitNo);
-		Assert.Equal (new Vector3 (5f, 6f, 0f), Image (fruit).transform.position);
-		NoScriptFailed ();
-	}
-
-	[Fact]
-	public void APimpleDropRecordsWhichPimpleAndAWireEndIsOnlyHidden ()
-	{
-		Item05.isPimple02Reached = Item06.isWireLeftGreenReached = false;
-		DragsHandler05 tool = Tool<DragsHandler05> (Level (5), "Item5a", "mainBarItem5");
-		PlayerPrefs.SetString (SharedPreferences.Level05MainBarItem05Position, "(0.0, 0.0, 0.0)");
-		DragOnto<Item05> (tool, "Pimple02");
-		Assert.True (Item05.isPimple02Reached);
-		Assert.Equal (2, Item05.PimpleID);
-
-		DragsHandler06 wire = Tool<DragsHandler06> (Level (6), "Item04", "Wire04Dragging");
-		Input.mousePosition = new Vector3 (300f, 400f, 0f);
-		DragOnto<Item06> (wire, "GreenLeft");
-		Assert.True (Item06.isWireLeftGreenReached);
-		Assert.False (Image (wire).activeSelf);
-		Assert.Equal (Input.mousePosition, Image (wire).transform.position);
-		NoScriptFailed ();
 	}
 }

@@ -106,6 +106,18 @@ public class Level3Tests : GameTest
 			level.FruitDecoPopup02 = PiecesPopup<FruitDecoPopupController> (c, "FruitDecoPopup02", "Fruit", 5);
 			level.IcingDecoPopup02 = PiecesPopup<IcingDecorationController> (c, "IcingDecoPopup02", "Icing", 3);
 
+			TutorialManager03 hints = Add<TutorialManager03> ("Hints", c);
+			GameObject Hint (string name, string spot, int count)
+			{
+				GameObject hint = Make (name, hints.gameObject, active: false);
+				Row (hint, spot, count, false);
+				return hint;
+			}
+			hints.Flavours = Hint ("Flavours", "Flavour0", 4);
+			hints.FruitDeco = Hint ("FruitDeco", "FruitDeco0", 3);
+			hints.IcingDeco = Hint ("IcingDeco", "IcingDeco0", 4);
+			hints.TopDeco = Hint ("TopDeco", "", 0);
+
 			GameObject popup = Make ("FlavourPopup", c, active: false);
 			flavour = popup.AddComponent<FlavourPopupManager> ();
 			level.FlavourPopupTut = Row (popup, "FlavourTut", 2, false);
@@ -249,6 +261,20 @@ public class Level3Tests : GameTest
 		Engine.Frame ();
 		Assert.Equal (0, FruitDecoPopupController.NoofReachedFruits);
 		Assert.All (Enumerable.Range (1, 5), k => Assert.True (Piece (k).activeSelf));
+		NoScriptFailed ();
+	}
+
+	[Fact]
+	public void AMainBarToolOnAnotherToolsSpotReportsNothingAndGoesBackToItsPlace ()
+	{
+		StartLevel ();
+		Vector3 home = bar [2].transform.GetChild (0).position;
+		Input.mousePosition = new Vector3 (300f, 400f, 0f);
+		Drop (bar [2], Spot ("Flavour02"));
+		Engine.Advance (1f);
+		Assert.NotEqual ("true", Key (SharedPreferences.Flavour02Reached));
+		Assert.False (Canvas ("FlavourPopup").activeSelf || level.IcingDecoPopup01.activeSelf);
+		Assert.Equal (home, bar [2].transform.GetChild (0).position);
 		NoScriptFailed ();
 	}
 

@@ -217,7 +217,8 @@ public class Level6Tests : GameTest
 		Assert.Equal ("false", Key (SharedPreferences.isLevel06Item01Completed));
 		Engine.Advance (5f);
 		Assert.True (Shown (canvas, "ThankUPopup"));
-		Assert.Contains ("CarZoomIn", car.GetComponent<Animation> ().played);
+		// Each drop's begin and end drag come in one frame, and the car still zooms in, then out.
+		Assert.Equal (new[] { "CarZoomIn", "CarZoomOut" }, car.GetComponent<Animation> ().played.Take (2));
 
 		level.OnThankUPopup ();
 		Assert.False (canvas.activeSelf);
@@ -263,7 +264,9 @@ public class Level6Tests : GameTest
 		BuildLevel ();
 		Drop (tools [3], spots ["Wires"]);
 		Engine.Frame ();
+		PointAt (0.3f, 0.4f);
 		Drop (wireEnds [0], spots ["BlueRight"]);
+		Assert.Equal (Input.mousePosition, DragImage (wireEnds [0]).transform.position);
 		Drop (wireEnds [1], spots ["BlueLeft"]);
 		Drop (wireEnds [2], spots ["RedRight"]);
 		Drop (wireEnds [4], spots ["RedRight"]);
@@ -310,23 +313,31 @@ public class Level6Tests : GameTest
 	}
 
 	[Fact]
-	public void DustComesOffOnlyUnderThePolishToolInsideItsBox ()
+	public void DustComesOffOnlyUnderThePolishToolInsideItsBoxAndItsDragShowsTheArrowsOfTheDustsLeft ()
 	{
 		BuildLevel ();
+		GameObject[] arrows = TutorialManager06.PointerArrowsStatic;
 		PointAt (0.6f, 0.25f);
 		Engine.Advance (1f);
+		Assert.True (level.TutManagerMain.activeSelf);
 		tools [1].OnBeginDrag (Pointer);
+		Assert.False (level.TutManagerMain.activeSelf);
 		Engine.Advance (1f);
 		tools [1].OnEndDrag (Pointer);
+		Assert.DoesNotContain (arrows, a => a.activeSelf);
 		tools [0].OnBeginDrag (Pointer);
 		PointAt (0.1f, 0.9f);
 		Engine.Advance (1f);
-		Assert.All (Enumerable.Range (0, 7), i => Assert.True (dusts.transform.GetChild (i).gameObject.activeSelf));
+		Assert.All (Enumerable.Range (0, 7), i => Assert.True (dusts.transform.GetChild (i).gameObject.activeSelf && arrows [i].activeSelf));
 		PointAt (0.8f, 0.45f);
 		Engine.Advance (1f);
-		Assert.False (Shown (dusts, "Dust06"));
+		Assert.False (Shown (dusts, "Dust06") || arrows [5].activeSelf);
 		Assert.True (Shown (dusts, "Dust05") && Shown (dusts, "Dust07"));
 		Assert.True (Level6Controller.isDust06Removed);
+		tools [0].OnEndDrag (Pointer);
+		Assert.DoesNotContain (arrows, a => a.activeSelf);
+		tools [0].OnBeginDrag (Pointer);
+		Assert.Equal (new[] { true, true, true, true, true, false, true }, arrows.Select (a => a.activeSelf));
 		NoScriptFailed ();
 	}
 

@@ -71,6 +71,7 @@ public class Level9Tests : GameTest
 			sound.GirlVoice = new AudioClip[11];
 			sound.Particles = new AudioClip[5];
 			sound.GuitarBtn = new AudioClip[2];
+			sound.MatchFire = new AudioClip ();
 			Make<MusicBase> ("MusicBase").Background = new AudioClip[3];
 
 			GameObject root = Make ("Level9");
@@ -204,7 +205,9 @@ public class Level9Tests : GameTest
 		Assert.True (Shown ("MainSidePanel") && !Shown ("TableCoverSideBar"));
 		Assert.Equal ("true", Pref (SharedPreferences.isLevel09Item04Completed));
 
+		AudioSource source = SoundManager.Instance.GetComponent<AudioSource> ();
 		Rub (MainBarItem (5), 0.6f, (702f, 1056f));
+		Assert.True (source.played.Last () == SoundManager.Instance.MatchFire && source.loop && !source.isPlaying);
 		Engine.Advance (4f);
 		Assert.True (Shown ("Candles/Fire1") && Shown ("Candles/Fire2") && Shown ("Candles/Fire3"));
 		Assert.Equal (9, PlayerPrefs.GetInt (SharedPreferences.LevelsWon));
