@@ -86,11 +86,12 @@ public class BottomBar : MonoBehaviour {
 				MapShoes.SetActive(false);
 				break;
 			}
-			// The new list appears 0.5 s after the old one hides; quick taps during this gap can
-			// start two switches.
-			yield return new WaitForSeconds(0.5f);
-			MapShirts.SetActive(true);
+			// The new list appears 0.5 s after the old one hides; after quick taps during this gap
+			// only the last tapped list is shown.
 			CurrentScrollItems = "Shirts";
+			yield return new WaitForSeconds(0.5f);
+			if(CurrentScrollItems == "Shirts")
+				MapShirts.SetActive(true);
 		}
 	} // ShowShirts ()
 
@@ -112,9 +113,10 @@ public class BottomBar : MonoBehaviour {
 				MapShoes.SetActive(false);
 				break;
 			}
-			yield return new WaitForSeconds(0.5f);
-			MapPants.SetActive(true);
 			CurrentScrollItems = "Pants";
+			yield return new WaitForSeconds(0.5f);
+			if(CurrentScrollItems == "Pants")
+				MapPants.SetActive(true);
 		}
 	} // ShowPants ()
 
@@ -136,9 +138,10 @@ public class BottomBar : MonoBehaviour {
 				MapShirts.SetActive(false);
 				break;
 			}
-			yield return new WaitForSeconds(0.5f);
-			MapShoes.SetActive(true);
 			CurrentScrollItems = "Shoes";
+			yield return new WaitForSeconds(0.5f);
+			if(CurrentScrollItems == "Shoes")
+				MapShoes.SetActive(true);
 		}
 	} // ShowShoes ()
 
