@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.EventSystems;
 
 /// <summary>
 /// Bulb repair popup: three parts are dragged on in order, then two wires are tapped and two
@@ -197,6 +198,12 @@ public class BulbPopupController : MonoBehaviour {
 		TutorialManager06Popup.StopTutorial (19);
 
 		SoundManager.Instance.GetComponent<AudioSource> ().PlayOneShot (SoundManager.Instance.click);
+
+		// Each main button counts once; the pressed one is turned off until the popup is reset.
+		GameObject selectedButton = EventSystem.current != null ? EventSystem.current.currentSelectedGameObject : null;
+		if (selectedButton != null && (selectedButton.name == "ButtonBlue" || selectedButton.name == "ButtonRed")) {
+			selectedButton.GetComponent<Button> ().enabled = false;
+		}
 
 		NoOfButtonsPressed++;
 

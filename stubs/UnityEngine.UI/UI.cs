@@ -35,6 +35,20 @@ namespace UnityEngine.EventSystems
 		public Vector2 position;
 	}
 
+	/// <summary>
+	/// The scene's event system: the enabled one is current, and a click or tap selects the
+	/// button it lands on (tests and the host select it as the click would).
+	/// </summary>
+	public class EventSystem : MonoBehaviour
+	{
+		public static EventSystem current { get; private set; }
+		public GameObject currentSelectedGameObject { get; private set; }
+
+		public void SetSelectedGameObject (GameObject selected) => currentSelectedGameObject = selected;
+
+		void OnEnable () => current = this;
+	}
+
 	public interface IBeginDragHandler { void OnBeginDrag (PointerEventData eventData); }
 	public interface IDragHandler { void OnDrag (PointerEventData eventData); }
 	public interface IEndDragHandler { void OnEndDrag (PointerEventData eventData); }
