@@ -26,6 +26,7 @@ public class CutleryPopup03 : MonoBehaviour
     /// Set to true only when the popup hides itself, and back to false on every enable.
     /// </summary>
     public static bool isPopupClosed;
+    private bool isHideStarted;
 
     // Start is called before the first frame update
     void Start()
@@ -52,10 +53,13 @@ public class CutleryPopup03 : MonoBehaviour
         // This runs every frame, so each reached flag is handled once and then cleared, which
         // stops the counter from being incremented twice for a single drop.
         CheckCutleryItemsReached();
-        // A new coroutine starts every frame, and each one checks the count half a second later;
-        // once all seven are placed, several of them can run the completion steps before the popup
-        // deactivates.
-        StartCoroutine(HideAfterCompletion());
+        // The completion coroutine starts only once, when all seven are placed, and checks the
+        // count half a second later.
+        if (NoofReachedCutleryItems >= 7 && !isHideStarted)
+        {
+            isHideStarted = true;
+            StartCoroutine(HideAfterCompletion());
+        }
         if(NoofReachedCutleryItems >= 5)
         {          
         }        
@@ -246,6 +250,7 @@ public class CutleryPopup03 : MonoBehaviour
     public void ResetAllObjectsAtStart()
     {
         isPopupClosed = false;
+        isHideStarted = false;
         NoofReachedCutleryItems = 0;
         LoadingBar.GetComponent<Image>().fillAmount = 0f;
         for (int i = 0; i < 7; i++)
