@@ -93,7 +93,7 @@ public class EyesPanel : MonoBehaviour
 
         if (DragsHandler11C.isShowerDragging)
         {
-            while (waterIndex < WaterDrops.Length)
+            while (DragsHandler11C.isShowerDragging && waterIndex < WaterDrops.Length)
             {
                 yield return new WaitForSeconds(0.0001f);
 
