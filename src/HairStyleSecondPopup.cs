@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using System.Globalization;
 
 /// <summary>
 /// Second panel: each qualifying drag tick swaps the hair sprite, and after four swaps it marks the
@@ -137,8 +138,8 @@ public class HairStyleSecondPopup : MonoBehaviour {
 
 		if (PlayerPrefs.GetString (SharedPreferences.isHairBrushDragging) != "true" && PlayerPrefs.GetInt (SharedPreferences.CurrentLevelNo) == 1) {
 			// When not dragging on level 1, the brush snaps back to the position saved on enable,
-			// applied as a local position.
-			myCanvas.gameObject.transform.Find ("HairsPopupSecond").gameObject.transform.Find ("PanelDrag").gameObject.transform.Find ("MainItem").gameObject.transform.Find ("Item1a").localPosition = getVector3 (PlayerPrefs.GetString (SharedPreferences.HairBrushTempPosition));
+			// applied as a world position.
+			myCanvas.gameObject.transform.Find ("HairsPopupSecond").gameObject.transform.Find ("PanelDrag").gameObject.transform.Find ("MainItem").gameObject.transform.Find ("Item1a").position = getVector3 (PlayerPrefs.GetString (SharedPreferences.HairBrushTempPosition));
 		}
 
 		// Starting a copy of itself makes the loop; the Stop call gets a new enumerator and so
@@ -167,13 +168,13 @@ public class HairStyleSecondPopup : MonoBehaviour {
 
 	/// <summary>
 	/// Parses Vector3.ToString output such as "(1.0, 2.0, 3.0)": the brackets are dropped, then
-	/// split on commas. float.Parse uses the current culture.
+	/// split on ", ". Each part is parsed with the invariant culture, accepting either decimal mark.
 	/// </summary>
 	public Vector3 getVector3(string rString){
-		string[] temp = rString.Substring(1,rString.Length-2).Split(',');
-		float x = float.Parse(temp[0]);
-		float y = float.Parse(temp[1]);
-		float z = float.Parse(temp[2]);
+		string[] temp = rString.Substring(1,rString.Length-2).Split(new string[] { ", " }, System.StringSplitOptions.None);
+		float x = float.Parse(temp[0].Replace(',', '.'), CultureInfo.InvariantCulture);
+		float y = float.Parse(temp[1].Replace(',', '.'), CultureInfo.InvariantCulture);
+		float z = float.Parse(temp[2].Replace(',', '.'), CultureInfo.InvariantCulture);
 		Vector3 rValue = new Vector3(x,y,z);
 		return rValue;
 	}
