@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Globalization;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 public class Item : MonoBehaviour, IDropHandler
@@ -220,11 +221,11 @@ public class Item : MonoBehaviour, IDropHandler
         // string, such as PlayerPrefs returns for a missing key, makes Substring throw, and fewer
         // than three parts makes the indexing throw.
         string[] temp = rString.Substring(1, rString.Length - 2).Split(',');
-        // float.Parse reads with the current culture, so the stored text must use that culture's
-        // decimal separator.
-        float x = float.Parse(temp[0]);
-        float y = float.Parse(temp[1]);
-        float z = float.Parse(temp[2]);
+        // float.Parse reads with the invariant culture, so the stored text must use a period as
+        // the decimal separator.
+        float x = float.Parse(temp[0], CultureInfo.InvariantCulture);
+        float y = float.Parse(temp[1], CultureInfo.InvariantCulture);
+        float z = float.Parse(temp[2], CultureInfo.InvariantCulture);
         Vector3 rValue = new Vector3(x, y, z);
         return rValue;
     }
