@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -168,12 +169,12 @@ public class Item02 : MonoBehaviour, IDropHandler {
 	{
 		// Expects a string of the form "(x, y, z)", as Vector3.ToString writes it: the first and
 		// last characters are dropped and the rest split on commas, so "(1.5, 2.0, 0.0)" gives
-		// (1.5, 2, 0). An empty or shorter string makes Substring throw, and float.Parse follows
-		// the device culture, so a comma decimal separator would break the split.
+		// (1.5, 2, 0). An empty or shorter string makes Substring throw, and float.Parse reads with
+		// the invariant culture, whatever the device's decimal separator.
 		string[] temp = rString.Substring(1, rString.Length-2).Split(',');
-		float x = float.Parse(temp[0]);
-		float y = float.Parse(temp[1]);
-		float z = float.Parse(temp[2]);
+		float x = float.Parse(temp[0], CultureInfo.InvariantCulture);
+		float y = float.Parse(temp[1], CultureInfo.InvariantCulture);
+		float z = float.Parse(temp[2], CultureInfo.InvariantCulture);
 		Vector3 rValue = new Vector3(x,y,z);
 		return rValue;
 	}
