@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using System.Collections;
 using System;
+using System.Globalization;
 using UnityEngine.EventSystems;
 
 public class Item04 : MonoBehaviour, IDropHandler {
@@ -242,14 +243,14 @@ public class Item04 : MonoBehaviour, IDropHandler {
 
 	public Vector3 getVector3(string rString){
 		// Expects the text form Vector3.ToString gives, e.g. "(1.5, -2.0, 0.0)": the first and
-		// last characters are cut off and the rest is split on commas into exactly three parts.
+		// last characters are cut off and the rest is split on ", " into exactly three parts.
 		// Fewer than three parts, or a string shorter than two characters, throws.
-		string[] temp = rString.Substring(1,rString.Length-2).Split(',');
-		// float.Parse uses the current culture, so a stored string has to be read back with the
-		// same decimal separator it was written with.
-		float x = float.Parse(temp[0]);
-		float y = float.Parse(temp[1]);
-		float z =float.Parse(temp[2]);
+		string[] temp = rString.Substring(1,rString.Length-2).Split(new string[] { ", " }, StringSplitOptions.None);
+		// Each part may use either '.' or ',' as its decimal separator, so it is normalised to '.'
+		// and parsed with the invariant culture.
+		float x = float.Parse(temp[0].Replace(',', '.'), CultureInfo.InvariantCulture);
+		float y = float.Parse(temp[1].Replace(',', '.'), CultureInfo.InvariantCulture);
+		float z =float.Parse(temp[2].Replace(',', '.'), CultureInfo.InvariantCulture);
 		Vector3 rValue = new Vector3(x,y,z);
 		return rValue;
 	}
