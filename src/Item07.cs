@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System;
+using System.Globalization;
 
 public class Item07 : MonoBehaviour, IDropHandler
 {
@@ -324,9 +325,9 @@ public class Item07 : MonoBehaviour, IDropHandler
 	public Vector3 getVector3(string rString)
 	{
 		string[] array = rString.Substring(1, rString.Length - 2).Split(',');
-		float x = float.Parse(array[0]);
-		float y = float.Parse(array[1]);
-		float z = float.Parse(array[2]);
+		float x = float.Parse(array[0], CultureInfo.InvariantCulture);
+		float y = float.Parse(array[1], CultureInfo.InvariantCulture);
+		float z = float.Parse(array[2], CultureInfo.InvariantCulture);
 		Vector3 result = new Vector3(x, y, z);
 		return result;
 	}
