@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -274,16 +275,16 @@ public class Item09 : MonoBehaviour, IDropHandler {
     /// <summary>
     /// Parses text such as "(1.5, -2, 0)". The first and last characters are dropped, then the rest
     /// is split on commas: "1.5", " -2", " 0" gives (1.5, -2, 0). The text needs at least three
-    /// parts, or indexing throws. float.Parse uses the current culture, so a comma decimal
-    /// separator would break the split.
+    /// parts, or indexing throws. float.Parse uses the invariant culture, whatever the device's
+    /// decimal separator.
     /// </summary>
     public Vector3 getVector3(string rString)
     {
         
         string[] temp = rString.Substring(1, rString.Length - 2).Split(',');
-        float x = float.Parse(temp[0]);
-        float y = float.Parse(temp[1]);
-        float z = float.Parse(temp[2]);
+        float x = float.Parse(temp[0], CultureInfo.InvariantCulture);
+        float y = float.Parse(temp[1], CultureInfo.InvariantCulture);
+        float z = float.Parse(temp[2], CultureInfo.InvariantCulture);
         Vector3 rValue = new Vector3(x, y, z);
         return rValue;
     }
