@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System;
+using System.Globalization;
 /// <summary>
 /// Drop target for the Level11 cucumber step. Attach to each cucumber slot; the slot's tag picks
 /// which of the two slots gets filled.
@@ -204,11 +205,11 @@ public class Item11C : MonoBehaviour,IDropHandler {
 	{
 		// Expects the form "(x, y, z)": the first and last characters are cut off and the rest is
 		// split on commas. "(1.5, -2, 0)" gives (1.5, -2, 0). An empty or shorter string makes
-		// Substring throw, and float.Parse follows the current culture.
+		// Substring throw, and float.Parse uses the invariant culture.
 		string[] temp = rString.Substring (1, rString.Length - 2).Split (',');
-		float x = float.Parse (temp [0]);
-		float y = float.Parse (temp [1]);
-		float z = float.Parse (temp [2]);
+		float x = float.Parse (temp [0], CultureInfo.InvariantCulture);
+		float y = float.Parse (temp [1], CultureInfo.InvariantCulture);
+		float z = float.Parse (temp [2], CultureInfo.InvariantCulture);
 		Vector3 rValue = new Vector3 (x, y, z);
 		return rValue;
 	}
