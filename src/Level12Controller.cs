@@ -751,7 +751,7 @@ public class Level12Controller : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		// The second towel pass is told apart from the first by both cucumber flags. Clearing them
 		// below stops this branch from running again.
-		if (DragsHandler12.isTowelDragging && isC1Active && isC2Active) {	
+		if (DragsHandler12.isTowelDragging && isC1Active && isC2Active && !isMaskActive && MainCharacter.gameObject.transform.Find("WaterDrops1").gameObject.activeSelf) {	
 			if (DragsHandler12.isTowelMoving && (mousePos.x >= 0.3f && mousePos.x <= 0.9f) && (mousePos.y >= 0.1f && mousePos.y <= 0.5f)) {	
 				yield return new WaitForSeconds(2f);
 				SoundManager.Instance.PlayGirlRandomSounds();
