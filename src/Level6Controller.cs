@@ -446,7 +446,7 @@ public class Level6Controller : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		// The bonnet closes once battery, wires and fuel are all saved. After that, isBonetClosed
 		// blocks the battery, fuel and wire triggers.
-		if(PlayerPrefs.GetString(SharedPreferences.isLevel06Item02Completed) == "true" && PlayerPrefs.GetString(SharedPreferences.isLevel06Item04Completed) == "true" && PlayerPrefs.GetString(SharedPreferences.isLevel06Item05Completed) == "true")
+		if(!isBonetClosed && PlayerPrefs.GetString(SharedPreferences.isLevel06Item02Completed) == "true" && PlayerPrefs.GetString(SharedPreferences.isLevel06Item04Completed) == "true" && PlayerPrefs.GetString(SharedPreferences.isLevel06Item05Completed) == "true")
 		{
 			isBonetClosed = true;
 			yield return new WaitForSeconds(1.0f);
@@ -610,6 +610,7 @@ public class Level6Controller : MonoBehaviour
 		PlayerPrefs.SetString(SharedPreferences.isLevel06Item05Completed, "false");
 		Level6Canvas.gameObject.transform.Find("ThankUPopup").gameObject.SetActive(false);
 		isBonetClosed = false;
+		isDust07Removed = isDust06Removed = isDust05Removed = isDust04Removed = isDust03Removed = isDust02Removed = isDust01Removed = false;
 
 		GameOverCanvas.gameObject.SetActive(false);
 		BulbPopupController.isPopupClosed = WiresPopup.isPopupClosed = BatteryPopup.isPopupClosed = false;
