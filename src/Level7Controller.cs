@@ -29,6 +29,7 @@ public class Level7Controller : MonoBehaviour
 	public static bool isRightSmellRemoved;
 	public static bool isBothSmellsRemoved;
 	public static bool isSudationRemoved;
+	int LeftSmellRubs, RightSmellRubs;
 	Vector3 mousePos;
     public static GameObject TutManagerMainStatic;
 	public GameObject TutManagerMain;
@@ -280,8 +281,8 @@ public class Level7Controller : MonoBehaviour
 	{
 		yield return new WaitForSeconds (0.2f);
 		// The counter is read from PlayerPrefs on every pass, so rubs add up across passes and
-		// across sessions. Only the parity matters, so each smell clears on an even count, e.g.
-		// counts 2 and 4.
+		// across sessions. Each smell clears on an even count of its own side's rubs in this
+		// level, e.g. its second and fourth.
 		int TimeToRemoveSmell = PlayerPrefs.GetInt ("TimeToRemoveSmell", 0);
 		if(DeoDorandPopup07.isDeoFull == true && DragsHandler07.isDeoDragging == true)
 		{
@@ -296,9 +297,10 @@ public class Level7Controller : MonoBehaviour
 				SoundManager.Instance.GetComponent<AudioSource>().PlayOneShot (SoundManager.Instance.Dragging);
 				TimeToRemoveSmell++;
 				PlayerPrefs.SetInt ("TimeToRemoveSmell", TimeToRemoveSmell);
-				// Both sides share one counter. Whichever side's rub lands on an even total is the
-				// one marked removed, so reaching both flags depends on the order of the rubs.
-				if (TimeToRemoveSmell % 2 == 0) {
+				// Each side keeps its own count, so reaching both flags does not depend on the
+				// order of the rubs.
+				LeftSmellRubs++;
+				if (LeftSmellRubs % 2 == 0) {
 					isLeftSmellRemoved = true;
 					TutorialManager07.StopTutorial (4);
 					Level7Canvas.gameObject.transform.Find ("SmellAnim").gameObject.transform.Find ("smellLeft").GetComponent<Image> ().enabled = false;
@@ -313,7 +315,8 @@ public class Level7Controller : MonoBehaviour
 				SoundManager.Instance.GetComponent<AudioSource>().PlayOneShot (SoundManager.Instance.Dragging);
 				TimeToRemoveSmell++;
 				PlayerPrefs.SetInt ("TimeToRemoveSmell", TimeToRemoveSmell);
-				if (TimeToRemoveSmell % 2 == 0) {
+				RightSmellRubs++;
+				if (RightSmellRubs % 2 == 0) {
 					isRightSmellRemoved = true;
 					TutorialManager07.StopTutorial (3);
 					Level7Canvas.gameObject.transform.Find ("SmellAnim").gameObject.transform.Find ("smellright").GetComponent<Image> ().enabled = false;
