@@ -40,7 +40,7 @@ public class MaskPanel : MonoBehaviour {
 	IEnumerator ShowWaterDropsWhileShowerDragging() {
 		yield return new WaitForSeconds (.0001f);
 		if (DragsHandler11D.isShowerDragging) {
-			while (waterIndex < WaterDrops.Length) {
+			while (DragsHandler11D.isShowerDragging && waterIndex < WaterDrops.Length) {
 				yield return new WaitForSeconds (.0001f);
 				WaterDrops [waterIndex].SetActive (true);
 				waterIndex++;
