@@ -515,9 +515,9 @@ public class ProToolManager : MonoBehaviour, IPointerDownHandler
 			break;
 
 			// With everything bought, levels 12, 13 and 15 wait for the level's Item04 to be
-			// completed, whichever button this is.
+			// completed, or Item06 for the Item7a button on levels 12 and 15.
 			case 12:
-				if(PlayerPrefs.GetString(SharedPreferences.isLevel12Item04Completed) == "true")
+				if(PlayerPrefs.GetString(gameObject.name == "Item7a" ? SharedPreferences.isLevel12Item06Completed : SharedPreferences.isLevel12Item04Completed) == "true")
 				{
 					gameObject.GetComponent<DragsHandler12>().enabled = true;
 				}
@@ -531,7 +531,7 @@ public class ProToolManager : MonoBehaviour, IPointerDownHandler
 			break;
 
 			case 15:
-				if(PlayerPrefs.GetString(SharedPreferences.isLevel15Item04Completed) == "true")
+				if(PlayerPrefs.GetString(gameObject.name == "Item7a" ? SharedPreferences.isLevel15Item06Completed : SharedPreferences.isLevel15Item04Completed) == "true")
 				{
 					gameObject.GetComponent<DragsHandler15>().enabled = true;
 				}
