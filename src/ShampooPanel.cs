@@ -37,7 +37,7 @@ public class ShampooPanel : MonoBehaviour {
 	IEnumerator ShowWaterDropsWhileShowerDragging() {
 		yield return new WaitForSeconds (.0001f);
 		if (DragsHandler11A.isShowerDragging) {
-			while (waterIndex < WaterDrops.Length) {
+			while (DragsHandler11A.isShowerDragging && waterIndex < WaterDrops.Length) {
 				yield return new WaitForSeconds (.0001f);
 				WaterDrops [waterIndex].SetActive (true);
 				waterIndex++;
