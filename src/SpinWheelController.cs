@@ -80,9 +80,9 @@ public class SpinWheelController : MonoBehaviour
                 Debug.LogError("ItemNo: " + itemNumber);
              
                 float maxAngle = (360 * randomTime) + (itemNumber * anglePerItem);
-                // Doubling also doubles the slot offset: with 60 degrees per slot, slot 5 gives
-                // (360*2 + 300) * 2 = 2040, which rests at 240 degrees.
-                maxAngle *= 2;
+                // Only the full turns are doubled: with 60 degrees per slot, slot 5 gives
+                // 360*2*2 + 300 = 1740, which rests at 300 degrees.
+                maxAngle += 360 * randomTime;
                     
                 StartCoroutine(SpinTheWheel(3 * randomTime, maxAngle));
             }
