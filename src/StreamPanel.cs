@@ -35,7 +35,7 @@ public class StreamPanel : MonoBehaviour {
 	IEnumerator ShowWaterDropsWhileShowerDragging() {
 		yield return new WaitForSeconds (.0001f);
 		if (DragsHandler11B.isShowerDragging) {
-			while (waterIndex < WaterDrops.Length) {
+			while (DragsHandler11B.isShowerDragging && waterIndex < WaterDrops.Length) {
 				yield return new WaitForSeconds (.0001f);
 				WaterDrops [waterIndex].SetActive (true);
 				waterIndex++;
