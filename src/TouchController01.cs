@@ -24,8 +24,8 @@ public class TouchController01 : MonoBehaviour,IPointerDownHandler,IPointerUpHan
     {
         Debug.Log(transform.tag + " PressedDown");
         draggingImage.SetActive(true);
-        // The parent's world position is saved here but restored as localPosition on release.
-        DraggingImagePos = draggingImage.transform.parent.position;
+        // The image's local position is saved here and restored as localPosition on release.
+        DraggingImagePos = draggingImage.transform.localPosition;
         draggingImage.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
 
         switch (transform.tag)
