@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
+using System.Globalization;
 
 /// <summary>
 /// The drag every DragsHandlerNN does with its side-bar item. Begin drag shows the item's drag
@@ -81,7 +82,7 @@ public abstract class DragsHandlerBase : MonoBehaviour, IBeginDragHandler, IDrag
 	{
 		string[] temp = PlayerPrefs.GetString (positionKey).Trim ('(', ')').Split (',');
 		image.SetActive (false);
-		image.transform.position = new Vector3 (float.Parse (temp [0]), float.Parse (temp [1]), float.Parse (temp [2]));
+		image.transform.position = new Vector3 (float.Parse (temp [0], CultureInfo.InvariantCulture), float.Parse (temp [1], CultureInfo.InvariantCulture), float.Parse (temp [2], CultureInfo.InvariantCulture));
 	}
 
 	/// <summary>

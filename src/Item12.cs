@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Drop target for Level12. Only mainBarItem7 does anything, and the item is hidden without being
@@ -53,9 +54,9 @@ public class Item12 : MonoBehaviour,IDropHandler {
 	public Vector3 getVector3 (string rString)
 	{
 		string[] temp = rString.Substring (1, rString.Length - 2).Split (',');
-		float x = float.Parse (temp [0]);
-		float y = float.Parse (temp [1]);
-		float z = float.Parse (temp [2]);
+		float x = float.Parse (temp [0], CultureInfo.InvariantCulture);
+		float y = float.Parse (temp [1], CultureInfo.InvariantCulture);
+		float z = float.Parse (temp [2], CultureInfo.InvariantCulture);
 		Vector3 rValue = new Vector3 (x, y, z);
 		return rValue;
 	}

@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System;
+using System.Globalization;
 /// <summary>
 /// Drop target for the Level15 bandages. Only mainBarItem9 counts, and it is hidden without being
 /// moved back to its start.
@@ -55,9 +56,9 @@ public class Item15 : MonoBehaviour,IDropHandler {
 	public Vector3 getVector3 (string rString)
 	{
 		string[] temp = rString.Substring (1, rString.Length - 2).Split (',');
-		float x = float.Parse (temp [0]);
-		float y = float.Parse (temp [1]);
-		float z = float.Parse (temp [2]);
+		float x = float.Parse (temp [0], CultureInfo.InvariantCulture);
+		float y = float.Parse (temp [1], CultureInfo.InvariantCulture);
+		float z = float.Parse (temp [2], CultureInfo.InvariantCulture);
 		Vector3 rValue = new Vector3 (x, y, z);
 		return rValue;
 	}

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
+using System.Globalization;
 
 /// <summary>
 /// Press shows an enlarged drag image and a tag-specific tutorial hand; release restores the image
@@ -86,14 +87,14 @@ public class TouchController01 : MonoBehaviour,IPointerDownHandler,IPointerUpHan
     /// <summary>
     /// Parses text such as "(1.0, 2.0, 3.0)". The first and last characters are dropped, and
     /// exactly three comma-separated floats must follow, or Parse or indexing throws. float.Parse
-    /// follows the current culture.
+    /// uses the invariant culture.
     /// </summary>
     public Vector3 getVector3(string rString)
     {
         string[] temp = rString.Substring(1, rString.Length - 2).Split(',');
-        float x = float.Parse(temp[0]);
-        float y = float.Parse(temp[1]);
-        float z = float.Parse(temp[2]);
+        float x = float.Parse(temp[0], CultureInfo.InvariantCulture);
+        float y = float.Parse(temp[1], CultureInfo.InvariantCulture);
+        float z = float.Parse(temp[2], CultureInfo.InvariantCulture);
         Vector3 rValue = new Vector3(x, y, z);
         return rValue;
     }
