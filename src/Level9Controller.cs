@@ -556,6 +556,7 @@ public class Level9Controller : MonoBehaviour {
 		PlayerPrefs.SetString(SharedPreferences.isLevel09Item05Completed,"false");
 
 		PlayerPrefs.SetString(SharedPreferences.isGuitarRepaired,"false");
+		isDust03Removed = isDust02Removed = isDust01Removed = false;
 
 		Level9Canvas.gameObject.transform.Find("ThankUPopup").gameObject.SetActive(false);
 		GameOverCanvas.gameObject.SetActive(false);
