@@ -648,6 +648,7 @@ public class Level7Controller : MonoBehaviour
 		PlayerPrefs.SetString (SharedPreferences.isLevel07Item03Completed, "false");
 		PlayerPrefs.SetString (SharedPreferences.isLevel07Item04Completed, "false");
 		PlayerPrefs.SetString (SharedPreferences.isLevel07Item05Completed, "false");
+		isLeftSmellRemoved = isRightSmellRemoved = false;
 		GameOverCanvas.gameObject.SetActive (false);
 	}
 }
