@@ -25,6 +25,7 @@ public class Level1Controller : MonoBehaviour {
 	public Sprite BreakFastCompletedImage,BreakFastEmptyImage,EmptyDeoImage,ReadyDeoImage;
 
 	bool isShirtsPanelActive;
+	int LeftSmellRubs,RightSmellRubs;
 
 	public static bool LeftSmellRemoved = false,RightSmellRemoved=false;
 
@@ -591,11 +592,11 @@ public class Level1Controller : MonoBehaviour {
 					yield return new WaitForSeconds(0.25f);
 					TimeToRemoveSmell++;
 					PlayerPrefs.SetInt("time",TimeToRemoveSmell);
-					// The PlayerPrefs "time" counter is shared by both armpits and never reset
-					// here. A side clears only when a pass through it makes the total a multiple
-					// of 3. For example, left, left, right reaches 3 and clears the right side,
-					// not the left.
-					if(TimeToRemoveSmell%3==0)
+					// The PlayerPrefs "time" counter adds up the rubs of both armpits and is never
+					// reset here. Each side keeps its own count and clears on every third rub of
+					// its own, whatever the order of the sides.
+					LeftSmellRubs++;
+					if(LeftSmellRubs%3==0)
 					{
 						LeftSmellRemoved=true;
 						TutorialManager.StopTutorial(3);
@@ -617,7 +618,8 @@ public class Level1Controller : MonoBehaviour {
 					yield return new WaitForSeconds(0.25f);
 					TimeToRemoveSmell++;
 					PlayerPrefs.SetInt("time",TimeToRemoveSmell);
-					if(TimeToRemoveSmell%3==0)
+					RightSmellRubs++;
+					if(RightSmellRubs%3==0)
 					{
 						RightSmellRemoved=true;
 						TutorialManager.StopTutorial(4);
