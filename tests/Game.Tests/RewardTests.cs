@@ -51,6 +51,24 @@ public class RewardTests : GameTest
 		NoScriptFailed ();
 	}
 
+	[Fact]
+	public void QuickTapsOnTheBottomBarShowOnlyTheLastTappedList ()
+	{
+		Managers ();
+		BottomBar bar = null;
+		Engine.Build (() => {
+			bar = Make ("BottomBar").AddComponent<BottomBar> ();
+			(bar.MapShirts, bar.MapPants, bar.MapShoes) = (Make ("MapShirts"), Make ("MapPants", active: false), Make ("MapShoes", active: false));
+		});
+		Engine.Frame ();
+		bar.onBottomBarMainButtons ("PantsBtn");
+		Engine.Advance (0.2f);
+		bar.onBottomBarMainButtons ("ShoesBtn");
+		Engine.Advance (1f);
+		Assert.Equal (new[] { false, false, true }, new[] { bar.MapShirts, bar.MapPants, bar.MapShoes }.Select (map => map.activeSelf));
+		NoScriptFailed ();
+	}
+
 	// ---------------------------------------------------------------- spin wheel
 
 	static SpinWheelController Wheel (int level, bool fromMiniGame = false, int count = 0)
@@ -103,6 +121,8 @@ public class RewardTests : GameTest
 		Assert.NotEqual (turning, wheel.transform.eulerAngles.z);
 		Spin (wheel);
 		float rest = wheel.transform.eulerAngles.z;
+		// The tool's slot, the sixth of six: the wheel stops where the prize it gives is drawn.
+		Assert.Equal (300f, rest, 0.01f);
 		Assert.Equal ("Congrass! You Have Unlocked Your ProTool.", wheel.message.text);
 		Assert.Equal (new[] { SharedPreferences.isProTool03Unlocked }, UnlockedTools ());
 		Assert.True (wheel.PopupParticles.activeSelf);
