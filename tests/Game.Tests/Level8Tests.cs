@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -300,6 +301,20 @@ public class Level8Tests : GameTest
 		Assert.Equal (new Vector3 (1.5f, -2f, 0f), level.MainSidePanelItems [item - 1].transform.GetChild (0).position);
 		Assert.False (Item08.isLipstickReached || Item08.isHairSprayReached || Item08.isBlushOnReached || Item08.isEyeBrushReached || Item08.isHairDryerReached);
 		NoScriptFailed ();
+	}
+
+	[Fact]
+	public void OnADeviceWhoseDecimalSeparatorIsACommaAnItemStillGoesBackToItsStart ()
+	{
+		CultureInfo device = CultureInfo.CurrentCulture;
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone ();
+		(comma.NumberFormat.NumberDecimalSeparator, comma.NumberFormat.NumberGroupSeparator) = (",", ".");
+		CultureInfo.CurrentCulture = comma;
+		try {
+			AnItemOnTheWrongSpotGoesBackAndStartsNothing (1, "Eyes");
+		} finally {
+			CultureInfo.CurrentCulture = device;
+		}
 	}
 
 	[Theory]
