@@ -161,6 +161,10 @@ public class Level12Tests : GameTest
 		Drop (eyes [1]);
 		Engine.Advance (1f);
 		Assert.True (Shown ("Cucumber1") && Shown ("Cucumber2") && Shown ("FaceMask"));
+		// The towel takes nothing off while the mask is still on.
+		Rub (3, 0.5f, 0.3f, 3f);
+		Assert.True (Shown ("FaceMask") && Shown ("Cucumber1"));
+		Assert.NotEqual ("true", Key (7));
 
 		Rub (2, 0.5f, 0.3f, 4.5f);
 		Assert.False (Shown ("FaceMask") || Shown ("Cucumber1") || Shown ("Cucumber2"));
