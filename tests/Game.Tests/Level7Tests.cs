@@ -266,6 +266,21 @@ public class Level7Tests : GameTest
 	}
 
 	[Fact]
+	public void RubbingTheArmpitsInTurnClearsBothSmells ()
+	{
+		Build ();
+		Engine.Advance (4.1f);
+		level.HideLevel07Story ();
+		Engine.Advance (4f);
+		DeoDorandPopup07.isDeoFull = true;
+		Get<DragsHandler07> (Bar + "4/Item4a").enabled = true;
+		for (int rub = 1; rub <= 4; rub++)
+			Rub (Bar + "4/Item4a", rub % 2 == 1 ? 0.2f : 0.9f, 0.2f, () => PlayerPrefs.GetInt ("TimeToRemoveSmell") == rub);
+		Until (() => Pref (SharedPreferences.isLevel07Item04Completed) == "true", 3f);
+		NoScriptFailed ();
+	}
+
+	[Fact]
 	public void EachOpeningOfTheJuicePopupAsksForTheNextOfSixRecipes ()
 	{
 		Build ();
