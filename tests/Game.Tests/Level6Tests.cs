@@ -47,6 +47,7 @@ public class Level6Tests : GameTest
 				f.SetValue (null, false);
 		Engine.Build (() => {
 			Make ("Main Camera", tag: "MainCamera").AddComponent<Camera> ();
+			Make ("EventSystem").AddComponent<EventSystem> ();
 			SoundManager sound = Make ("SoundManager").AddComponent<SoundManager> ();
 			sound.Particles = new AudioClip[2];
 			sound.BoyVoice = new AudioClip[9];
@@ -131,6 +132,15 @@ public class Level6Tests : GameTest
 			}
 		});
 		Engine.Advance (4f);
+	}
+
+	/// <summary>A tap on one of the bulb popup's main buttons: the event system selects it and, while it is enabled, clicks it.</summary>
+	void Press (string button)
+	{
+		GameObject pressed = bulb.transform.Find (button).gameObject;
+		EventSystem.current.SetSelectedGameObject (pressed);
+		if (pressed.GetComponent<Button> ().enabled)
+			bulb.MainButtonsPressed ();
 	}
 
 	/// <summary>A drag onto a drop target as the event system delivers it: drop before end drag.</summary>
@@ -304,9 +314,10 @@ public class Level6Tests : GameTest
 
 		bulb.WireBluePressed ();
 		bulb.WireRedPressed ();
-		bulb.MainButtonsPressed ();
+		Press ("ButtonBlue");
+		Press ("ButtonBlue");
 		Assert.False (bulb.LightenBulb.activeSelf);
-		bulb.MainButtonsPressed ();
+		Press ("ButtonRed");
 		Assert.True (bulb.LightenBulb.activeSelf);
 		Assert.Equal (RenderMode.ScreenSpaceCamera, canvas.GetComponent<Canvas> ().renderMode);
 		NoScriptFailed ();
