@@ -69,7 +69,7 @@ public class Level9Tests : GameTest
 			Make ("GameData").AddComponent<GameData> ();
 			SoundManager sound = Make<SoundManager> ("SoundManager");
 			sound.GirlVoice = new AudioClip[11];
-			sound.Particles = new AudioClip[5];
+			sound.Particles = Enumerable.Range (0, 5).Select (i => new AudioClip { name = "Particles" + i }).ToArray ();
 			sound.GuitarBtn = new AudioClip[2];
 			sound.MatchFire = new AudioClip ();
 			Make<MusicBase> ("MusicBase").Background = new AudioClip[3];
@@ -188,10 +188,14 @@ public class Level9Tests : GameTest
 		level.ShowCutleryPopup02 (2);
 		Engine.Advance (1f);
 		Assert.True (cutleryPopup.gameObject.activeSelf);
+		System.Collections.Generic.List<AudioClip> played = SoundManager.Instance.GetComponent<AudioSource> ().played;
+		int sparkles = played.Count;
 		for (int i = 1; i <= 7; i++)
 			Drop (Piece (i), Slot (i));
 		Engine.Advance (4f);
 		Assert.False (cutleryPopup.gameObject.activeSelf);
+		// A sparkle sound for each piece placed, one for the full set and one as the table takes the cutlery.
+		Assert.Equal (9, played.Skip (sparkles).Count (clip => clip == SoundManager.Instance.Particles [0]));
 		Assert.Equal (AssetBundleData9.CutleryMainImages [1], SpriteOf ("Table/Cutlery"));
 		Assert.Equal ("true", Pref (SharedPreferences.isLevel09Item03Completed));
 
