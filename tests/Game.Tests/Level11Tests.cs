@@ -150,6 +150,14 @@ public class Level11Tests : GameTest
 		Rub (shampooTools [0], Face, () => Pref (SharedPreferences.isShampooReady) == "true", 2f, face);
 		Rub (shampooTools [1], Face, () => Pref (SharedPreferences.isFaceSoapReady) == "true", 5f, face);
 		Rub (shampooTools [2], Chin, () => !Part ("HairMud").activeSelf && !Part ("FaceMud").activeSelf, 10f);
+		// The shower's drops stop once it is put down.
+		bool[] Drops () => level.BottomPanels [0].GetComponent<ShampooPanel> ().WaterDrops.Select (drop => drop.activeSelf).ToArray ();
+		Engine.Frame ();
+		bool[] still = Drops ();
+		for (int frame = 0; frame < 3; frame++) {
+			Engine.Frame ();
+			Assert.Equal (still, Drops ());
+		}
 		Assert.True (popUp.activeSelf);
 		Assert.False (faceSoap.activeSelf);
 		Until (() => Pref (SharedPreferences.isLevel11Item01Completed) == "true", 2f);
