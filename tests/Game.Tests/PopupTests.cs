@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The popups, bars and decorations of issue 7, through the levels that use them.</summary>
+/// <summary>The popups, bars and decorations, through the levels that use them.</summary>
 public class PopupTests : GameTest
 {
 	static readonly PointerEventData Pointer = new PointerEventData ();
