@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -188,7 +189,7 @@ public class Level9Tests : GameTest
 		level.ShowCutleryPopup02 (2);
 		Engine.Advance (1f);
 		Assert.True (cutleryPopup.gameObject.activeSelf);
-		System.Collections.Generic.List<AudioClip> played = SoundManager.Instance.GetComponent<AudioSource> ().played;
+		List<AudioClip> played = SoundManager.Instance.GetComponent<AudioSource> ().played;
 		int sparkles = played.Count;
 		for (int i = 1; i <= 7; i++)
 			Drop (Piece (i), Slot (i));
